@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class ShowMap : MonoBehaviour
+{
+    public ShowMap()
+    {
+    }
+
+    public void Update()
+    {
+      
+    }
+
+
+    /// <summary>
+    /// Application.Quit has no effect when running in the editor.
+    /// </summary>
+    public void Quit() {
+        Application.Quit();
+    }
+    public void HidePanel() {
+    }
+}
