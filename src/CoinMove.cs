@@ -34,7 +34,7 @@ public class CoinMove : MonoBehaviour
             DatabaseReference _rootRef = FirebaseDatabase.DefaultInstance.RootReference;
 
 
-            _rootRef.Child(directReference).Child("Chips").SetValueAsync(ChipsPlayerPrefs_long.ToString());
+            _rootRef.Child(directReference).Child("Chips").SetValueAsync(PlayerPrefs.GetString("TotalChips"));
             PlayerPrefs.SetString("bonuseligible", "false");
             _rootRef.Child(directReference).Child("bonuseligible").SetValueAsync("false");
             PlayerPrefs.SetString("rewardvideoeligible", "true");

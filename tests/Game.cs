@@ -1,0 +1,90 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Firebase.Database;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts the Player afresh for a test, as a new run of the program would, and types its commands.
+    /// The game's statics go back to the values they had when the process started.
+    /// </summary>
+    public class Game
+    {
+        static Dictionary<FieldInfo, object> initialStatics;
+        readonly StringWriter output = new StringWriter();
+
+        public Game(string scene = "optionsMenu", string user = "player1", int seed = 1)
+        {
+            ResetStatics();
+            PlayerPrefs.DeleteAll();
+            FirebaseDatabase.DefaultInstance.Clear();
+            AudioSource.Played.Clear();
+            Engine.DrawnLines.Clear();
+            Engine.QuitRequested = false;
+            AudioListener.volume = 1;
+            UnityEngine.Random.InitState(seed);
+            Engine.Output = output;
+            Player.Session.Start(user, scene);
+        }
+
+        public string Log => output.ToString();
+
+        /// <summary>Types the commands, one a line, and gives what they printed.</summary>
+        public string Do(params string[] commands)
+        {
+            int from = output.GetStringBuilder().Length;
+            foreach (var c in commands) Player.Session.Execute(c);
+            return output.ToString().Substring(from);
+        }
+
+        public GameObject Obj(string name) => Engine.Objects.First(o => o.name == name);
+
+        public T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
+
+        public string Text(string name) => Get<Text>(name)?.text ?? Get<InputField>(name).text;
+
+        public object Db(string path)
+        {
+            object value = null;
+            Engine.Run(() => FirebaseDatabase.DefaultInstance.GetReference(path).GetValueAsync().ContinueWith(t => value = t.Result.Value));
+            return value;
+        }
+
+        public void Set(string path, object value) => Engine.Run(() => FirebaseDatabase.DefaultInstance.GetReference(path).SetValueAsync(value));
+
+        public string Scene => Engine.SceneName(Engine.ActiveSceneIndex);
+
+        /// <summary>Runs frames until the condition holds, at most the given seconds of game time.</summary>
+        public bool Until(Func<bool> condition, float seconds = 30)
+        {
+            for (int i = 0; i < seconds * 60; i++)
+            {
+                if (condition()) return true;
+                Engine.Frames(1);
+            }
+            return condition();
+        }
+
+        static void ResetStatics()
+        {
+            var fields = typeof(TouchCheck).Assembly.GetTypes()
+                .Where(t => !t.IsGenericTypeDefinition)
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly);
+            if (initialStatics == null)
+            {
+                initialStatics = fields.ToDictionary(f => f, f => Copy(f.GetValue(null)));
+                return;
+            }
+            foreach (var kv in initialStatics) kv.Key.SetValue(null, Copy(kv.Value));
+        }
+
+        static object Copy(object value) => value is IList list ? Activator.CreateInstance(value.GetType(), list) : value;
+    }
+}
