@@ -88,3 +88,62 @@ namespace Tests
         static object Copy(object value) => value is IList list ? Activator.CreateInstance(value.GetType(), list) : value;
     }
 }
+
+namespace Tests
+{
+    /// <summary>Helpers for the offline board: loaded dice and positions the scene itself can reach.</summary>
+    public static class Board
+    {
+        static readonly int[] faces = { 1, 2, 3, 4, 8 };
+
+        /// <summary>
+        /// Seeds Random so that the next throw shows the value: a throw draws a face each frame for half
+        /// a second, and the last draw stands.
+        /// </summary>
+        public static void LoadDice(int value, int draws = 31)
+        {
+            for (int seed = 0; ; seed++)
+            {
+                var r = new System.Random(seed);
+                int face = 0;
+                for (int i = 0; i < draws; i++) face = faces[r.Next(0, 5)];
+                if (face == value)
+                {
+                    UnityEngine.Random.InitState(seed);
+                    return;
+                }
+            }
+        }
+
+        /// <summary>Throws player one's dice for the value and waits for it to stand.</summary>
+        public static string Throw(this Game game, int value)
+        {
+            LoadDice(value);
+            return game.Do("tap p1Dice", "wait 0.6");
+        }
+
+        /// <summary>Puts the pawn on its side's node, as moves would have.</summary>
+        public static void Place(this Game game, string pawn, int node)
+        {
+            var type = typeof(TouchCheck).Assembly.GetType("Move" + pawn);
+            type.GetField("CurrentCheckBox").SetValue(null, node);
+            game.Obj(pawn).transform.position = game.Obj((pawn.StartsWith("p1") ? "a" : "b") + node).transform.position;
+        }
+
+        public static int Node(string pawn) => (int)typeof(TouchCheck).Assembly.GetType("Move" + pawn).GetField("CurrentCheckBox").GetValue(null);
+
+        /// <summary>
+        /// Starts LargeBoard against the device and plays until p1a has entered at a0 on an 8 and
+        /// player one may throw again.
+        /// </summary>
+        public static Game Entered()
+        {
+            var game = new Game("LargeBoard");
+            game.Until(() => TouchCheck.AcceptDiceClicks && game.Obj("p1Dice").GetComponent<UnityEngine.Renderer>().enabled);
+            game.Throw(8);
+            game.Do("tap p1a");
+            game.Until(() => TouchCheck.AcceptDiceClicks && TouchCheck.P1CurrentDiceVlue == 0);
+            return game;
+        }
+    }
+}

@@ -16,7 +16,8 @@ namespace Player
         /// <summary>The board nodes the object stands on, as "a5/b17".</summary>
         public static string NodeAt(GameObject o)
         {
-            var on = nodes.Where(n => !n.destroyed() && n != o && n.transform.position == o.transform.position).Select(n => n.name).ToList();
+            if (o.GetComponent<Collider>() == null) return null;
+            var on = nodes.Where(n => !n.destroyed() && n != o && Vector3.Distance(n.transform.position, o.transform.position) < 0.15f).Select(n => n.name).ToList();
             return on.Count == 0 ? null : string.Join("/", on);
         }
 
