@@ -97,17 +97,18 @@ namespace Tests
         static readonly int[] faces = { 1, 2, 3, 4, 8 };
 
         /// <summary>
-        /// Seeds Random so that the next throw shows the value: a throw draws a face each frame for half
+        /// Seeds Random so that the next throws show the values: a throw draws a face each frame for half
         /// a second, and the last draw stands.
         /// </summary>
-        public static void LoadDice(int value, int draws = 31)
+        public static void LoadDice(params int[] values)
         {
+            const int draws = 31;
             for (int seed = 0; ; seed++)
             {
                 var r = new System.Random(seed);
-                int face = 0;
-                for (int i = 0; i < draws; i++) face = faces[r.Next(0, 5)];
-                if (face == value)
+                var thrown = new int[values.Length];
+                for (int i = 0; i < draws * values.Length; i++) thrown[i / draws] = faces[r.Next(0, 5)];
+                if (thrown.SequenceEqual(values))
                 {
                     UnityEngine.Random.InitState(seed);
                     return;
@@ -116,7 +117,7 @@ namespace Tests
         }
 
         /// <summary>Throws player one's dice for the value and waits for it to stand.</summary>
-        public static string Throw(this Game game, int value)
+        public static string Throw(this Game game, params int[] value)
         {
             LoadDice(value);
             return game.Do("tap p1Dice", "wait 0.6");

@@ -67,5 +67,216 @@ namespace Tests
             Assert.Equal("6000", PlayerPrefs.GetString("TotalChips"));
             Assert.Equal("6000", game.Db("newacusers/player1/Chips"));
         }
+    
+        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn))?.Split('/')[0];
+
+        static void Move(Game game, string pawn, int value)
+        {
+            game.Throw(value);
+            game.Do("tap " + pawn);
+            game.Until(() => TouchCheck.P1CurrentDiceVlue == 0 && TouchCheck.AcceptDiceClicks, 10);
+            game.Do("frames 1");
+        }
+
+        [Fact]
+        public void PawnsEnterOnAnyThrowWhenTheFirstMoveIsAny()
+        {
+            var game = new Game();
+            game.Do("select DrpInitialMove 1", "click btnStart");
+            game.Until(() => P1DiceReady(game));
+            Move(game, "p1a", 3);
+            Assert.Equal(3, Board.Node("p1a"));
+            Assert.Equal("a3", On(game, "p1a"));
+        }
+
+        [Fact]
+        public void TappingBeforeThrowingMovesNothing()
+        {
+            var game = Board.Entered();
+            game.Do("tap p1b", "wait 1");
+            Assert.Equal("p1bparking", game.Obj("p1bparking").transform.position == game.Obj("p1b").transform.position ? "p1bparking" : On(game, "p1b"));
+            Assert.Equal("a0", On(game, "p1a"));
+        }
+
+        [Fact]
+        public void WithoutTheInnerGridAPawnGoesRoundAgainAfterA23()
+        {
+            var game = Board.Entered();
+            game.Place("p1a", 21);
+            Move(game, "p1a", 4);
+            Assert.Equal(1, Board.Node("p1a"));
+            Assert.Equal("a1", On(game, "p1a"));
+        }
+
+        [Fact]
+        public void APawnEndingOnTheOpponentCapturesItOffTheSafeSquares()
+        {
+            var game = Board.Entered();
+            game.Place("p1a", 2);
+            game.Place("p2a", 16);
+            game.Place("p2b", 18);
+            Move(game, "p1a", 2);
+            Assert.Equal(-8, Board.Node("p2a"));
+            Assert.True(game.Obj("p1capturedparking").transform.position == game.Obj("p2a").transform.position);
+            Assert.DoesNotContain("p2a", TouchCheck.p2PlayListOnboard);
+            Assert.Contains("p2a", TouchCheck.p1Captured);
+            Assert.True(TouchCheck.p1InnerGridEligible);
+            Assert.False(game.Get<Renderer>("greenclose").enabled);
+            Assert.True(P1DiceReady(game), "a capture gives another throw");
+
+            Move(game, "p1a", 2);
+            Assert.Equal(18, Board.Node("p2b"));
+            Assert.Contains("p2b", TouchCheck.p2PlayListOnboard);
+            Assert.Equal("a6", On(game, "p1a"));
+        }
+
+        [Fact]
+        public void ACapturedPawnComesBackWithAnEight()
+        {
+            var game = Board.Entered();
+            Movep1b.CurrentCheckBox = -8;
+            game.Obj("p1b").transform.position = game.Obj("p2capturedparking").transform.position;
+            TouchCheck.p1PlayListOnboard.Remove("p1b");
+            TouchCheck.p2Captured.Add("p1b");
+            game.Throw(3);
+            game.Do("tap p1b", "wait 1");
+            Assert.Equal(-8, Board.Node("p1b"));
+            game.Do("tap p1a");
+            game.Until(() => P1DiceReady(game));
+            Move(game, "p1b", 8);
+            Assert.Equal(0, Board.Node("p1b"));
+            Assert.Equal("a0", On(game, "p1b"));
+            Assert.Contains("p1b", TouchCheck.p1PlayListOnboard);
+            Assert.Empty(TouchCheck.p2Captured);
+        }
+
+        [Fact]
+        public void TheInnerGridLeadsToTheCrownAtTheCentre()
+        {
+            var game = Board.Entered();
+            TouchCheck.p1InnerGridEligible = true;
+            game.Place("p1a", 22);
+            Move(game, "p1a", 4);
+            Assert.Equal("a26", On(game, "p1a"));
+
+            game.Until(() => P1DiceReady(game));
+            game.Place("p1a", 44);
+            Move(game, "p1a", 4);
+            Assert.Contains("p1a", TouchCheck.p1CrownList);
+            Assert.DoesNotContain("p1a", TouchCheck.p1PlayListOnboard);
+            Assert.True(game.Get<Image>("p1avictory").enabled);
+            Assert.False(game.Obj("p1a").activeSelf);
+            Assert.False(game.Obj("btnp1ascore").activeSelf);
+        }
+
+        [Fact]
+        public void PlayerOneWinsWithAllPawnsPastTheOuterRing()
+        {
+            var game = Board.Entered();
+            game.Do("prefs TotalChips 100");
+            TouchCheck.p1InnerGridEligible = true;
+            foreach (var pawn in new[] { "p1a", "p1b", "p1c" }) game.Place(pawn, 30);
+            game.Place("p1d", 20);
+            Move(game, "p1d", 4);
+            game.Do("wait 0.2");
+            Assert.True(TouchCheck.p1Won);
+            Assert.True(game.Obj("Gameoverpanel").activeSelf);
+            Assert.Equal("Congratulations! You've won the Game!", game.Text("gameOvermessage"));
+            Assert.False(game.Get<Button>("btnClosedevice").interactable);
+            Assert.True(game.Get<Image>("btnPlayerImage").enabled);
+            Assert.False(game.Get<Image>("btnopponent").enabled);
+            game.Do("wait 3");
+            Assert.Equal("5100", PlayerPrefs.GetString("TotalChips"));
+            Assert.Equal("5100", game.Db("newacusers/player1/Chips"));
+        }
+
+        [Fact]
+        public void TheDeviceWinsWhenAllItsPawnsAreCrowned()
+        {
+            var game = Board.Entered();
+            while (!TouchCheck.p2firstmoveEligible)
+            {
+                Assert.True(game.Until(() => P1DiceReady(game)));
+                game.Do("tap p1Dice", "wait 0.6", "tap p1a");
+            }
+            Assert.True(game.Until(() => P1DiceReady(game)));
+            TouchCheck.p1InnerGridEligible = true;
+            TouchCheck.p2InnerGridEligible = true;
+            foreach (var pawn in new[] { "p2a", "p2b", "p2c" })
+            {
+                game.Place(pawn, 48);
+                TouchCheck.p2CrownList.Add(pawn);
+                TouchCheck.p2PlayListOnboard.Remove(pawn);
+                game.Obj(pawn).SetActive(false);
+            }
+            game.Place("p2d", 44);
+            game.Throw(1, 4);
+            game.Do("tap p1a");
+            Assert.True(game.Until(() => TouchCheck.p2Won, 20));
+            Assert.Contains("p2d", TouchCheck.p2CrownList);
+            Assert.True(game.Get<Image>("p2dvictory").enabled);
+            game.Do("wait 0.2");
+            Assert.Equal("You've lost the Game!", game.Text("gameOvermessage"));
+            Assert.True(game.Get<Image>("btnopponent").enabled);
+            Assert.Equal("5000", PlayerPrefs.GetString("TotalChips"));
+        }
+
+        [Fact]
+        public void TheGameOverPanelRestartsGoesHomeAndQuits()
+        {
+            var game = Board.Entered();
+            game.Obj("Gameoverpanel").SetActive(true);
+            Assert.Contains("[scene] LargeBoard", game.Do("click btnRestart"));
+            Assert.False(TouchCheck.p1firstmoveEligible);
+            Assert.Empty(TouchCheck.p2Captured);
+            Assert.Equal(0, Board.Node("p1a"));
+            Assert.Equal(4, TouchCheck.p1PlayListOnboard.Count);
+
+            game = Board.Entered();
+            game.Obj("Gameoverpanel").SetActive(true);
+            Assert.Contains("[scene] optionsMenu", game.Do("click btnHome"));
+            Assert.False(TouchCheck.p1firstmoveEligible);
+            Assert.Empty(TouchCheck.p1PlayListOnboard);
+
+            game.Do("load LargeBoard");
+            game.Obj("Gameoverpanel").SetActive(true);
+            game.Do("click btnok");
+            Assert.False(game.Obj("btnok").activeSelf);
+            Assert.True(game.Obj("btnclose").activeSelf);
+            game.Do("click btnclose");
+            Assert.False(game.Obj("Gameoverpanel").activeSelf);
+            game.Obj("Gameoverpanel").SetActive(true);
+            TouchCheck.p1firstmoveEligible = true;
+            Assert.Contains("[scene] optionsMenu", game.Do("click btnPanelHome"));
+            Assert.False(TouchCheck.p1firstmoveEligible);
+
+            game.Do("load LargeBoard");
+            game.Obj("Gameoverpanel").SetActive(true);
+            Assert.Contains("[quit]", game.Do("click btnQuit"));
+            Assert.True(TouchCheck.exitgame);
+            TouchCheck.exitgame = false;
+            Assert.Contains("[quit]", game.Do("click btnPanelQuit"));
+            Assert.True(TouchCheck.exitgame);
+        }
+
+        [Theory]
+        [InlineData(0, 2)]
+        [InlineData(1, 3)]
+        public void FewerPawnsHideTheRest(int choice, int pawns)
+        {
+            var game = new Game();
+            game.Do("select DrpNoofBirds " + choice, "click btnStart");
+            Assert.Equal(pawns, TouchCheck.p1PlayListOnboard.Count);
+            Assert.Equal(pawns, TouchCheck.p2PlayListOnboard.Count);
+            foreach (var side in new[] { "p1", "p2" })
+            {
+                for (int i = 0; i < 4; i++)
+                {
+                    string pawn = side + "abcd"[i];
+                    Assert.Equal(i < pawns, game.Obj(pawn).activeSelf);
+                    Assert.Equal(i < pawns, game.Obj(pawn + "score").activeInHierarchy);
+                }
+            }
+        }
     }
 }

@@ -56,8 +56,7 @@ namespace Player
                         break;
                     case "tap":
                         var target = Find(arg);
-                        Input.Press(target.transform.position);
-                        Engine.Frames(1);
+                        Act(() => Input.Press(target.transform.position));
                         break;
                     case "click":
                         Act(() => Component<Button>(arg).Press());
@@ -98,10 +97,13 @@ namespace Player
             return !Engine.QuitRequested;
         }
 
+        // A frame passes after an action, and another after a scene it loads, so that its Start runs.
         static void Act(Action action)
         {
+            int scene = Engine.LoadCount;
             Engine.Run(action);
             Engine.Frames(1);
+            if (Engine.LoadCount != scene) Engine.Frames(1);
         }
 
         static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);

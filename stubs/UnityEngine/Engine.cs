@@ -23,6 +23,7 @@ namespace UnityEngine
         public static TextWriter Output { get; set; } = Console.Out;
         public static bool QuitRequested { get; set; }
         public static int FrameCount { get; private set; }
+        public static int LoadCount => sceneCounter;
         public static int ActiveSceneIndex { get; private set; } = -1;
         public static List<(Vector3 from, Vector3 to)> DrawnLines { get; } = new List<(Vector3, Vector3)>();
 
@@ -115,7 +116,7 @@ namespace UnityEngine
         static void Frame()
         {
             FrameCount++;
-            Time.time += Time.deltaTime;
+            Time.frames++;
             AwakeAll();
             var live = behaviours.Where(Live).ToList();
             foreach (var b in live)
@@ -132,7 +133,7 @@ namespace UnityEngine
             }
             foreach (var c in coroutines.ToList())
             {
-                if (!c.done && c.inner == null && c.resumeFrame <= FrameCount && Time.time >= c.resumeAt - 1e-4f) Step(c);
+                if (!c.done && c.inner == null && c.resumeFrame <= FrameCount) Step(c);
             }
             coroutines.RemoveAll(c => c.done);
             Input.EndFrame();
@@ -183,11 +184,11 @@ namespace UnityEngine
                 return;
             }
             c.resumeFrame = FrameCount + 1;
-            c.resumeAt = 0;
             switch (c.routine.Current)
             {
                 case WaitForSeconds w:
-                    c.resumeAt = Time.time + w.seconds;
+                    // The first frame whose time is at least the wait's end.
+                    c.resumeFrame = FrameCount + Math.Max(1, (int)Math.Ceiling(w.seconds * 60 - 1e-3));
                     break;
                 case Coroutine inner when !inner.done:
                     c.inner = inner;

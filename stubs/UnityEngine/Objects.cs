@@ -157,7 +157,6 @@ namespace UnityEngine
     {
         internal readonly IEnumerator routine;
         internal readonly MonoBehaviour owner;
-        internal float resumeAt;
         internal int resumeFrame;
         internal Coroutine inner;
         internal bool done;

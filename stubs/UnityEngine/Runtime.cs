@@ -9,7 +9,9 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time { get; internal set; }
+        internal static long frames;
+
+        public static float time => (float)(frames / 60.0);
         public static float deltaTime => 1f / 60f;
         public static float smoothDeltaTime => deltaTime;
         public static float fixedDeltaTime => 0.02f;
