@@ -1,0 +1,70 @@
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    public class TwoPeopleTests
+    {
+        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
+
+        [Fact]
+        public void TwoPeoplePlayTurnsOnOneDeviceAndPlayerTwoCaptures()
+        {
+            var game = new Game();
+            game.Do("select DrpPlaywith 1");
+            Board.LoadDice(8, 3);
+            game.Do("click btnStart");
+            Assert.True(game.Obj("btnp2ascore").transform.rotation == Quaternion.Euler(180, 180, 0));
+            Assert.True(game.Obj("p2avictory").transform.rotation == Quaternion.Euler(-180, 0, 0));
+            Assert.True(game.Obj("enemybirddice").transform.rotation == Quaternion.Euler(180, 180, 0));
+
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 8, 2), "player two's dice throws itself");
+            game.Do("wait 1", "tap p1a", "wait 1");
+            Assert.Null(On(game, "p2a"));
+            Assert.Null(On(game, "p1a"));
+            game.Do("tap p2a", "wait 2");
+            Assert.StartsWith("a12/b0", On(game, "p2a"));
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 3, 2), "an 8 gives player two another throw");
+            game.Do("tap p2a", "wait 2");
+            Assert.Equal("a15/b3", On(game, "p2a"));
+            Assert.True(game.Obj("p2a").transform.rotation == Quaternion.Euler(180, 0, 0));
+            Assert.True(game.Get<Renderer>("p1Dice").enabled);
+
+            game.Throw(8);
+            game.Do("tap p2a", "wait 1");
+            Assert.Equal("a15/b3", On(game, "p2a"));
+            game.Do("tap p1a", "wait 2");
+            Assert.StartsWith("a0", On(game, "p1a"));
+            Assert.True(game.Until(() => TouchCheck.AcceptDiceClicks && TouchCheck.P1CurrentDiceVlue == 0));
+
+            game.Place("p1a", 14);
+            game.Throw(2, 1);
+            game.Do("tap p1a", "wait 2");
+            Assert.Equal("a16/b4", On(game, "p1a"));
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 1, 2));
+            game.Do("tap p1a", "wait 1");
+            Assert.Equal("a16/b4", On(game, "p1a"));
+            game.Do("tap p2a", "wait 2");
+            Assert.Equal(4, Board.Node("p2a"));
+            Assert.Equal(-8, Movep1a.CurrentCheckBox);
+            Assert.True(game.Obj("p2capturedparking").transform.position == game.Obj("p1a").transform.position);
+            Assert.Contains("p1a", TouchCheck.p2Captured);
+            Assert.True(TouchCheck.p2InnerGridEligible);
+            Assert.False(game.Get<Renderer>("redclose").enabled);
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue > 0, 2), "a capture gives player two another throw");
+        }
+
+        [Fact]
+        public void ShakingRescalesAPawnOnlyAgainstTheDevice()
+        {
+            var game = new Game();
+            game.Do("select DrpPlaywith 1", "click btnStart", "wait 1");
+            var scale = game.Obj("p1a").transform.localScale;
+            game.Do("click btnShake");
+            Assert.True(scale == game.Obj("p1a").transform.localScale);
+
+            game.Do("load optionsMenu", "select DrpPlaywith 1", "select DrpPlaywith 0", "click btnStart", "wait 1", "click btnShake");
+            Assert.True(new Vector3(1.85f, 1.5f, 1) == game.Obj("p1a").transform.localScale);
+        }
+    }
+}
