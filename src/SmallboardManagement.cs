@@ -1318,6 +1318,7 @@ public class SmallboardManagement : MonoBehaviour
     // Update is called once per frame call per frame
     void Update()
     {
+        txtbottommessage.text = errormessage;
         if (Box1PlayersonBoard.Count == 0 && Box3Captured.Count == 0)
         {
             MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).
@@ -1883,6 +1884,7 @@ public class SmallboardManagement : MonoBehaviour
                 {
                     box1firstmoveEligible = true;
                     txtbottommessage.GetComponent<Text>().text = string.Empty;
+                    errormessage = string.Empty;
                     if (b1a == -1)
                     {
                         b1a = 0;

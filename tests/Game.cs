@@ -47,7 +47,7 @@ namespace Tests
 
         public T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
 
-        public string Text(string name) => Get<Text>(name)?.text ?? Get<InputField>(name).text;
+        public string Text(string name) => Get<Text>(name) is Text t ? t.text : Get<InputField>(name).text;
 
         public object Db(string path)
         {
@@ -100,9 +100,11 @@ namespace Tests
         /// Seeds Random so that the next throws show the values: a throw draws a face each frame for half
         /// a second, and the last draw stands.
         /// </summary>
-        public static void LoadDice(params int[] values)
+        public static void LoadDice(params int[] values) => LoadDice(31, values);
+
+        /// <summary>Seeds Random for throws that draw the given number of faces each.</summary>
+        public static void LoadDice(int draws, int[] values)
         {
-            const int draws = 31;
             for (int seed = 0; ; seed++)
             {
                 var r = new System.Random(seed);
