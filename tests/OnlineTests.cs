@@ -40,7 +40,12 @@ namespace Tests
         }
 
         /// <summary>PlayerB's device ends its turn, as its ChangeTurn writes.</summary>
-        public static void BackToA(Game game, string key) => game.Do("db smallboardrooms/" + key + "/diceturn PlayerA");
+        public static void BackToA(Game game, string key)
+        {
+            game.Set("smallboardrooms/" + key + "/Players/PlayerA/dicevalue", "0");
+            game.Set("smallboardrooms/" + key + "/Players/PlayerA/activemove", "");
+            game.Do("db smallboardrooms/" + key + "/diceturn PlayerA");
+        }
 
         public static object Room(Game game, string key, string path) => game.Db("smallboardrooms/" + key + "/" + path);
 

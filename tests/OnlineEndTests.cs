@@ -1,0 +1,129 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Tests.OnlineTests;
+
+namespace Tests
+{
+    public class OnlineEndTests
+    {
+        static void Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
+
+        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
+
+        /// <summary>A room where both players have entered.</summary>
+        static Game Started(out string key)
+        {
+            var game = Room(out key);
+            Db(game, key, "Players/PlayerB/firstmoveeligible", "yes");
+            Enter(game, key);
+            return game;
+        }
+
+        static void Move(Game game, string key, string pawn, int value)
+        {
+            Throw(game, value);
+            game.Do("click b1p" + pawn, "wait 4");
+        }
+
+        [Fact]
+        public void TheBetIsChargedOnceOnTheSixthThrowAfterEntering()
+        {
+            var game = Started(out string key);
+            for (int i = 1; i <= 7; i++)
+            {
+                Move(game, key, "a", 1);
+                Assert.Equal(i < 6 ? "12000" : "9000", PlayerPrefs.GetString("TotalChips"));
+                Assert.Equal(i < 6 ? "0" : "3000", Room(game, key, "totalpotvalue"));
+                BackToA(game, key);
+            }
+            Assert.Equal("9000", game.Db("acusers/player1/chips"));
+        }
+
+        [Fact]
+        public void ACaptureSendsThePawnToWaitAndPaysABonus()
+        {
+            var game = Started(out string key);
+            Db(game, key, "Players/PlayerB/pb", "13");
+            Db(game, key, "Players/PlayerB/pc", "12");
+            Move(game, key, "a", 4);
+            Assert.Equal("12", Room(game, key, "Players/PlayerB/pc"));
+            Assert.Equal("0", Room(game, key, "totalpotvalue"));
+            BackToA(game, key);
+            Move(game, key, "a", 1);
+            Assert.Equal("-8", Room(game, key, "Players/PlayerB/pb"));
+            Assert.True(game.Obj("-8").transform.position == game.Obj("b3pb").transform.position);
+            Assert.Equal("yes", Room(game, key, "Players/PlayerA/innergrideligible"));
+            Assert.False(game.Get<Image>("box1igimage").enabled);
+            Assert.Equal("600", Room(game, key, "totalpotvalue"));
+            Assert.Equal("PlayerA", Room(game, key, "diceturn"));
+            Assert.True(game.Get<Button>("box1dice").interactable, "a capture gives another throw");
+
+            Db(game, key, "Players/PlayerA/pb", "-8");
+            game.Do("frames 1");
+            Assert.True(game.Obj("a-8").transform.position == game.Obj("b1pb").transform.position);
+            Move(game, key, "b", 8);
+            Assert.Equal("0", Room(game, key, "Players/PlayerA/pb"));
+            Assert.StartsWith("0/", On(game, "b1pb"));
+            Assert.Equal("900", Room(game, key, "totalpotvalue"));
+        }
+
+        [Fact]
+        public void TheInnerGridLeadsToTheCentreAndAllFinishedWins()
+        {
+            var game = Started(out string key);
+            Db(game, key, "Players/PlayerA/innergrideligible", "yes");
+            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 14);
+            game.Obj("b1pa").transform.position = game.Obj("14").transform.position;
+            Db(game, key, "Players/PlayerA/pa", "14");
+            Move(game, key, "a", 4);
+            Assert.Equal("18", Room(game, key, "Players/PlayerA/pa"));
+            Assert.StartsWith("18/", On(game, "b1pa"));
+            BackToA(game, key);
+
+            Db(game, key, "totalpotvalue", "6000");
+            foreach (var pawn in new[] { "pb", "pc", "pd" }) Db(game, key, "Players/PlayerA/" + pawn, "24");
+            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 20);
+            game.Obj("b1pa").transform.position = game.Obj("20").transform.position;
+            Db(game, key, "Players/PlayerA/pa", "20");
+            Move(game, key, "a", 4);
+            Assert.True(game.Scene == "GameOver", "the game ends");
+            Assert.Equal("PlayerA", Room(game, key, "gamestatus"));
+            Assert.Equal("Congratulations, You've Won the Game!", PlayerPrefs.GetString("winnermessage"));
+            Assert.Equal("18000", PlayerPrefs.GetString("TotalChips"));
+            Assert.Equal("18000", game.Db("acusers/player1/chips"));
+        }
+
+        [Fact]
+        public void AFinishedPawnShowsItsScoreAndLeavesTheBoard()
+        {
+            var game = Started(out string key);
+            Db(game, key, "Players/PlayerA/innergrideligible", "yes");
+            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 20);
+            game.Obj("b1pa").transform.position = game.Obj("20").transform.position;
+            Db(game, key, "Players/PlayerA/pa", "20");
+            Move(game, key, "a", 4);
+            Assert.Equal("24", Room(game, key, "Players/PlayerA/pa"));
+            Assert.True(game.Get<Image>("b1ascore").enabled);
+            Assert.False(game.Get<MeshRenderer>("b1pa").enabled);
+            Assert.DoesNotContain("b1pa", SmallboardManagement.Box1PlayersonBoard);
+            Assert.Equal("SmallBoardGame", game.Scene);
+        }
+
+        [Theory]
+        [InlineData("PlayerB", "0", "You Lost the Game..", "12000")]
+        [InlineData("left", "3000", "You've Won the Game! ", "15000")]
+        [InlineData("left", "0", "Opponent left the Game.. ", "12000")]
+        public void TheGameEndsWhenTheOpponentWinsOrLeaves(string status, string pot, string message, string chips)
+        {
+            var game = Room(out string key);
+            Db(game, key, "totalpotvalue", pot);
+            Db(game, key, "gamestatus", status);
+            game.Do("frames 2");
+            Assert.Equal("GameOver", game.Scene);
+            Assert.Equal(message, PlayerPrefs.GetString("winnermessage"));
+            Assert.Equal(chips, PlayerPrefs.GetString("TotalChips"));
+            if (status == "left") Assert.Equal(chips, game.Db("acusers/player1/chips"));
+        }
+    }
+}
