@@ -59,16 +59,20 @@ namespace Player
                         Act(() => Input.Press(target.transform.position));
                         break;
                     case "click":
-                        Act(() => Component<Button>(arg).Press());
+                        var button = Component<Button>(arg);
+                        Act(() => button.Press());
                         break;
                     case "select":
-                        Act(() => Component<Dropdown>(arg).value = int.Parse(rest));
+                        var list = Component<Dropdown>(arg);
+                        Act(() => list.value = int.Parse(rest));
                         break;
                     case "slide":
-                        Act(() => Component<Slider>(arg).value = Number(rest));
+                        var slider = Component<Slider>(arg);
+                        Act(() => slider.value = Number(rest));
                         break;
                     case "type":
-                        Act(() => Component<InputField>(arg).text = rest ?? "");
+                        var field = Component<InputField>(arg);
+                        Act(() => field.text = rest ?? "");
                         break;
                     case "show":
                         if (arg == null) ShowTexts();

@@ -62,7 +62,7 @@ namespace UnityEngine
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
         public override bool Equals(object o) => o is Vector3 v && this == v;
         public override int GetHashCode() => HashCode.Combine(x, y, z);
-        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
+        public override string ToString() => string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", Math.Round(x, 2) + 0.0, Math.Round(y, 2) + 0.0, Math.Round(z, 2) + 0.0);
     }
 
     public struct Quaternion
@@ -107,7 +107,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double d = Math.Round(radians * 180 / Math.PI, 3) % 360;
-            return (float)(d < 0 ? d + 360 : d);
+            return (float)(d < 0 ? d + 360 : d) + 0f;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)
