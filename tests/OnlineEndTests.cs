@@ -73,9 +73,7 @@ namespace Tests
         {
             var game = Started(out string key);
             Db(game, key, "Players/PlayerA/innergrideligible", "yes");
-            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 14);
-            game.Obj("b1pa").transform.position = game.Obj("14").transform.position;
-            Db(game, key, "Players/PlayerA/pa", "14");
+            Place(game, key, "a", 14);
             Move(game, key, "a", 4);
             Assert.Equal("18", Room(game, key, "Players/PlayerA/pa"));
             Assert.StartsWith("18/", On(game, "b1pa"));
@@ -83,9 +81,7 @@ namespace Tests
 
             Db(game, key, "totalpotvalue", "6000");
             foreach (var pawn in new[] { "pb", "pc", "pd" }) Db(game, key, "Players/PlayerA/" + pawn, "24");
-            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 20);
-            game.Obj("b1pa").transform.position = game.Obj("20").transform.position;
-            Db(game, key, "Players/PlayerA/pa", "20");
+            Place(game, key, "a", 20);
             Move(game, key, "a", 4);
             Assert.True(game.Scene == "GameOver", "the game ends");
             Assert.Equal("PlayerA", Room(game, key, "gamestatus"));
@@ -99,9 +95,7 @@ namespace Tests
         {
             var game = Started(out string key);
             Db(game, key, "Players/PlayerA/innergrideligible", "yes");
-            typeof(Box1Path).GetField("b1paCnode").SetValue(null, 20);
-            game.Obj("b1pa").transform.position = game.Obj("20").transform.position;
-            Db(game, key, "Players/PlayerA/pa", "20");
+            Place(game, key, "a", 20);
             Move(game, key, "a", 4);
             Assert.Equal("24", Room(game, key, "Players/PlayerA/pa"));
             Assert.True(game.Get<Image>("b1ascore").enabled);

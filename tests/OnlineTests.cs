@@ -111,7 +111,7 @@ namespace Tests
         }
     
         /// <summary>Puts one of PlayerA's pawns on a node, as its earlier moves would have.</summary>
-        static void Place(Game game, string key, string pawn, int node)
+        public static void Place(Game game, string key, string pawn, int node)
         {
             typeof(Box1Path).GetField("b1p" + pawn + "Cnode").SetValue(null, node);
             game.Obj("b1p" + pawn).transform.position = game.Obj(node.ToString()).transform.position;
