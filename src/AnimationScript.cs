@@ -6,8 +6,8 @@ using UnityEngine;
 public class AnimationScript : MonoBehaviour
 {
     public bool isAnimated;
-    public float shakeSpeed = 30f;
-    public float shakeAngle = 10f;
+    private const float shakeSpeed = 30f;
+    private const float shakeAngle = 10f;
 
     private bool shaking;
     private Quaternion restRotation;

@@ -90,11 +90,32 @@ namespace Tests
         }
 
         [Fact]
+        public void MovablePawnsShakeInPlaceUntilTheMoveIsMade()
+        {
+            var game = Board.Entered();
+            var rest = game.Obj("p1b").transform.position;
+            game.Throw(3);
+            var seen = new HashSet<string>();
+            for (int i = 0; i < 10; i++)
+            {
+                game.Do("frames 1");
+                seen.Add(game.Obj("p1b").transform.rotation.ToString());
+                Assert.True(rest == game.Obj("p1b").transform.position);
+            }
+            Assert.True(seen.Count > 5, "the pawn shakes");
+            game.Do("tap p1a");
+            game.Until(() => TouchCheck.P1CurrentDiceVlue == 0, 10);
+            game.Do("frames 2");
+            Assert.True(game.Obj("p1b").transform.rotation == Quaternion.identity);
+            Assert.True(rest == game.Obj("p1b").transform.position);
+        }
+
+        [Fact]
         public void TappingBeforeThrowingMovesNothing()
         {
             var game = Board.Entered();
             game.Do("tap p1b", "wait 1");
-            Assert.Equal("p1bparking", game.Obj("p1bparking").transform.position == game.Obj("p1b").transform.position ? "p1bparking" : On(game, "p1b"));
+            Assert.True(game.Obj("p1bparking").transform.position == game.Obj("p1b").transform.position);
             Assert.Equal("a0", On(game, "p1a"));
         }
 
