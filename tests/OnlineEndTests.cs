@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
-using static Tests.OnlineTests;
+using static Tests.Online;
 
 namespace Tests
 {

@@ -2,10 +2,12 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Tests.Online;
 
 namespace Tests
 {
-    public class OnlineTests
+    /// <summary>The online room as PlayerA's device plays it, the other device's writes typed in.</summary>
+    public static class Online
     {
         /// <summary>PlayerA makes a 3K room in the lobby; PlayerB's device joins it, as its lobby would write.</summary>
         public static Game Room(out string key, string chips = "12000")
@@ -60,6 +62,17 @@ namespace Tests
             Assert.True(SmallboardManagement.box1firstmoveEligible);
         }
 
+        /// <summary>Puts one of PlayerA's pawns on a node, as its earlier moves would have.</summary>
+        public static void Place(Game game, string key, string pawn, int node)
+        {
+            typeof(Box1Path).GetField("b1p" + pawn + "Cnode").SetValue(null, node);
+            game.Obj("b1p" + pawn).transform.position = game.Obj(node.ToString()).transform.position;
+            game.Do("db smallboardrooms/" + key + "/Players/PlayerA/p" + pawn + " " + node);
+        }
+    }
+
+    public class OnlineTests
+    {
         static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
 
         [Fact]
@@ -110,14 +123,6 @@ namespace Tests
             Assert.True(game.Get<Button>("box1dice").interactable);
         }
     
-        /// <summary>Puts one of PlayerA's pawns on a node, as its earlier moves would have.</summary>
-        public static void Place(Game game, string key, string pawn, int node)
-        {
-            typeof(Box1Path).GetField("b1p" + pawn + "Cnode").SetValue(null, node);
-            game.Obj("b1p" + pawn).transform.position = game.Obj(node.ToString()).transform.position;
-            game.Do("db smallboardrooms/" + key + "/Players/PlayerA/p" + pawn + " " + node);
-        }
-
         [Fact]
         public void APawnThatWouldOvershootAsksForLess()
         {
