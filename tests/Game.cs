@@ -24,7 +24,6 @@ namespace Tests
             ResetStatics();
             PlayerPrefs.DeleteAll();
             FirebaseDatabase.DefaultInstance.Clear();
-            AudioSource.Played.Clear();
             Engine.DrawnLines.Clear();
             Engine.QuitRequested = false;
             AudioListener.volume = 1;

@@ -242,12 +242,10 @@ namespace Firebase.Database
         }
 
         public DatabaseReference Reference { get; }
-        public string Key => Reference.Key;
 
         /// <summary>Null where nothing is stored; a map of the children where there are some.</summary>
         public object Value => value;
 
-        public bool Exists => value != null;
         public bool HasChildren => value is Dictionary<string, object>;
 
         public DataSnapshot Child(string path)

@@ -133,7 +133,7 @@ namespace UnityEngine
             }
             foreach (var c in coroutines.ToList())
             {
-                if (!c.done && c.inner == null && c.resumeFrame <= FrameCount) Step(c);
+                if (!c.done && c.resumeFrame <= FrameCount) Step(c);
             }
             coroutines.RemoveAll(c => c.done);
             Input.EndFrame();
@@ -153,11 +153,6 @@ namespace UnityEngine
             coroutines.Add(c);
             Step(c);
             return c;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner)
-        {
-            foreach (var c in coroutines.Where(c => c.owner == owner)) c.done = true;
         }
 
         static void Step(Coroutine c)
@@ -180,24 +175,10 @@ namespace UnityEngine
             if (!more)
             {
                 c.done = true;
-                foreach (var waiting in coroutines.Where(w => w.inner == c)) waiting.inner = null;
                 return;
             }
-            c.resumeFrame = FrameCount + 1;
-            switch (c.routine.Current)
-            {
-                case WaitForSeconds w:
-                    // The first frame whose time is at least the wait's end.
-                    c.resumeFrame = FrameCount + Math.Max(1, (int)Math.Ceiling(w.seconds * 60 - 1e-3));
-                    break;
-                case Coroutine inner when !inner.done:
-                    c.inner = inner;
-                    break;
-                case IEnumerator nested:
-                    c.inner = StartCoroutine(c.owner, nested);
-                    if (c.inner.done) c.inner = null;
-                    break;
-            }
+            // After a WaitForSeconds, the first frame whose time is at least the wait's end; else the next frame.
+            c.resumeFrame = FrameCount + (c.routine.Current is WaitForSeconds w ? Math.Max(1, (int)Math.Ceiling(w.seconds * 60 - 1e-3)) : 1);
         }
 
         internal static void Log(string line) => Output.WriteLine(line);

@@ -14,10 +14,6 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public Vector3(float x, float y) : this(x, y, 0)
-        {
-        }
-
         public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 forward => new Vector3(0, 0, 1);
@@ -165,7 +161,5 @@ namespace UnityEngine
 
         // The upper bound is excluded, as in Unity's integer Range.
         public static int Range(int min, int max) => max <= min ? min : source.Next(min, max);
-
-        public static float Range(float min, float max) => min + (float)source.NextDouble() * (max - min);
     }
 }

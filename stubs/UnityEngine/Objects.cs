@@ -25,7 +25,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public override bool Equals(object other) => other is Object o && this == o;
         public override int GetHashCode() => base.GetHashCode();
-        public static implicit operator bool(Object o) => o != null;
     }
 
     public enum Space { World, Self }
@@ -46,11 +45,6 @@ namespace UnityEngine
             transform = new Transform();
             Attach(transform);
             Engine.Register(this);
-        }
-
-        public GameObject(string name, Transform parent) : this(name)
-        {
-            transform.parent = parent;
         }
 
         public bool activeSelf => selfActive;
@@ -132,8 +126,6 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) => parent = p;
-
         public void Translate(float x, float y, float z, Space relativeTo)
         {
             var move = new Vector3(x, y, z);
@@ -158,7 +150,6 @@ namespace UnityEngine
         internal readonly IEnumerator routine;
         internal readonly MonoBehaviour owner;
         internal int resumeFrame;
-        internal Coroutine inner;
         internal bool done;
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
@@ -188,8 +179,6 @@ namespace UnityEngine
         internal bool started;
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-
-        public void StopAllCoroutines() => Engine.StopCoroutines(this);
 
         internal void Call(string method)
         {

@@ -17,10 +17,6 @@ namespace UnityEngine
         public static float fixedDeltaTime => 0.02f;
     }
 
-    public struct Touch
-    {
-    }
-
     public static class Input
     {
         static bool pressed;
@@ -155,12 +151,9 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
 
-        public static List<string> Played { get; } = new List<string>();
-
         public void Play()
         {
             string clipName = clip?.name ?? "(none)";
-            Played.Add(clipName);
             Engine.Log("[sound] " + clipName);
         }
     }

@@ -13,7 +13,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => listeners.Add(call);
-        public void RemoveListener(UnityAction call) => listeners.Remove(call);
 
         public void Invoke()
         {
@@ -26,7 +25,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => listeners.Remove(call);
 
         public void Invoke(T0 arg)
         {
@@ -125,8 +123,6 @@ namespace UnityEngine.UI
 
         float current;
 
-        public float minValue { get; set; } = 0;
-        public float maxValue { get; set; } = 1;
         public SliderEvent onValueChanged { get; } = new SliderEvent();
 
         // Setting it fires onValueChanged when it changes, as in Unity.
@@ -135,7 +131,7 @@ namespace UnityEngine.UI
             get => current;
             set
             {
-                float v = Mathf.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp01(value);
                 if (v == current) return;
                 current = v;
                 onValueChanged.Invoke(v);
