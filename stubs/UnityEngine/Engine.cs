@@ -37,7 +37,6 @@ namespace UnityEngine
 
         internal static void Register(GameObject go)
         {
-            go.scene = sceneCounter;
             objects.Add(go);
         }
 

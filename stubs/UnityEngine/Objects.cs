@@ -33,7 +33,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool selfActive = true;
-        internal int scene;
 
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
