@@ -46,6 +46,9 @@ namespace Tests
 
         public T Get<T>(string name) where T : class => Obj(name).GetComponent<T>();
 
+        /// <summary>The board nodes the object stands on, as "a5/b17".</summary>
+        public string On(string name) => Player.Scenes.NodeAt(Obj(name));
+
         public string Text(string name) => Get<Text>(name) is Text t ? t.text : Get<InputField>(name).text;
 
         public object Db(string path)

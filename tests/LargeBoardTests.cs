@@ -36,14 +36,14 @@ namespace Tests
             game.Do("tap p2a", "wait 1");
             Assert.True(before == game.Obj("p2a").transform.position, "the opponent's pawn is not moved");
             game.Do("tap p1a", "wait 2");
-            Assert.Equal("a0", Player.Scenes.NodeAt(game.Obj("p1a")).Split('/')[0]);
+            Assert.Equal("a0", On(game, "p1a"));
             Assert.True(P1DiceReady(game), "an 8 gives another throw");
 
             game.Throw(3);
             game.Do("tap p1a", "wait 0.5");
-            Assert.Equal("a1", Player.Scenes.NodeAt(game.Obj("p1a")).Split('/')[0]);
+            Assert.Equal("a1", On(game, "p1a"));
             game.Do("wait 1");
-            Assert.Equal("a3", Player.Scenes.NodeAt(game.Obj("p1a")).Split('/')[0]);
+            Assert.Equal("a3", On(game, "p1a"));
             Assert.Equal("3", game.Text("p1ascore"));
 
             for (int step = 0; step < 5000 && !TouchCheck.p1Won && !TouchCheck.p2Won; step++)
@@ -57,7 +57,7 @@ namespace Tests
                 else game.Do("wait 0.5");
                 foreach (var pawn in TouchCheck.p2PlayListOnboard.Where(p => P1DiceReady(game) && Board.Node(p) > 0))
                 {
-                    Assert.Contains("b" + Board.Node(pawn), Player.Scenes.NodeAt(game.Obj(pawn)).Split('/'));
+                    Assert.Contains("b" + Board.Node(pawn), game.On(pawn).Split('/'));
                 }
             }
             game.Do("wait 0.5");
@@ -68,7 +68,7 @@ namespace Tests
             Assert.Equal("6000", game.Db("newacusers/player1/Chips"));
         }
     
-        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn))?.Split('/')[0];
+        static string On(Game game, string pawn) => game.On(pawn)?.Split('/')[0];
 
         static void Move(Game game, string pawn, int value)
         {

@@ -13,7 +13,7 @@ namespace Tests
             var visited = new List<string>();
             for (int i = 0; i < frames && game.Obj(piece).activeSelf; i++)
             {
-                string node = Player.Scenes.NodeAt(game.Obj(piece))?.Split('/').FirstOrDefault(n => n[0] == side);
+                string node = game.On(piece)?.Split('/').FirstOrDefault(n => n[0] == side);
                 if (node != null && (visited.Count == 0 || visited[^1] != node)) visited.Add(node);
                 game.Do("frames 1");
             }

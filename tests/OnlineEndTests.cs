@@ -9,7 +9,6 @@ namespace Tests
     {
         static void Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
 
-        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
 
         /// <summary>A room where both players have entered.</summary>
         static Game Started(out string key)
@@ -18,12 +17,6 @@ namespace Tests
             Db(game, key, "Players/PlayerB/firstmoveeligible", "yes");
             Enter(game, key);
             return game;
-        }
-
-        static void Move(Game game, string key, string pawn, int value)
-        {
-            Throw(game, value);
-            game.Do("click b1p" + pawn, "wait 4");
         }
 
         [Fact]
@@ -64,7 +57,7 @@ namespace Tests
             Assert.True(game.Obj("a-8").transform.position == game.Obj("b1pb").transform.position);
             Move(game, key, "b", 8);
             Assert.Equal("0", Room(game, key, "Players/PlayerA/pb"));
-            Assert.StartsWith("0/", On(game, "b1pb"));
+            Assert.StartsWith("0/", game.On("b1pb"));
             Assert.Equal("900", Room(game, key, "totalpotvalue"));
         }
 
@@ -76,7 +69,7 @@ namespace Tests
             Place(game, key, "a", 14);
             Move(game, key, "a", 4);
             Assert.Equal("18", Room(game, key, "Players/PlayerA/pa"));
-            Assert.StartsWith("18/", On(game, "b1pa"));
+            Assert.StartsWith("18/", game.On("b1pa"));
             BackToA(game, key);
 
             Db(game, key, "totalpotvalue", "6000");

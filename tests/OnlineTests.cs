@@ -41,6 +41,13 @@ namespace Tests
             foreach (var _ in values) game.Do("click box1dice", "wait 0.2");
         }
 
+        /// <summary>Throws the value and presses the pawn, then waits for its walk.</summary>
+        public static void Move(Game game, string key, string pawn, int value)
+        {
+            Throw(game, value);
+            game.Do("click b1p" + pawn, "wait 4");
+        }
+
         /// <summary>PlayerB's device ends its turn, as its ChangeTurn writes.</summary>
         public static void BackToA(Game game, string key)
         {
@@ -73,7 +80,6 @@ namespace Tests
 
     public class OnlineTests
     {
-        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
 
         [Fact]
         public void PlayerAPlaysTurnsAgainstTheOtherDevice()
@@ -81,7 +87,7 @@ namespace Tests
             var game = Created(out string key);
             game.Do("click b1pa");
             Assert.Equal("Dice '8' to start", game.Text("txtbottommessage"));
-            Assert.Null(On(game, "b1pa"));
+            Assert.Null(game.On("b1pa"));
             Join(game, key);
             Assert.Equal("Ravi", game.Text("myDisplayname"));
             Assert.Equal("India", game.Text("mycountryNameInDatabase"));
@@ -96,7 +102,7 @@ namespace Tests
 
             Throw(game, 2);
             Assert.Equal("PlayerB", Room(game, key, "diceturn"));
-            Assert.Null(On(game, "b1pa"));
+            Assert.Null(game.On("b1pa"));
             BackToA(game, key);
             Throw(game, 1);
             BackToA(game, key);
@@ -109,17 +115,16 @@ namespace Tests
             Assert.True(game.Get<Button>("box1dice").interactable, "an 8 gives another throw");
             Assert.Equal("PlayerA", Room(game, key, "diceturn"));
 
-            Throw(game, 3);
-            game.Do("click b1pa", "wait 3");
+            Move(game, key, "a", 3);
             Assert.Equal("3", Room(game, key, "Players/PlayerA/pa"));
-            Assert.StartsWith("3/", On(game, "b1pa"));
+            Assert.StartsWith("3/", game.On("b1pa"));
             Assert.Equal("PlayerB", Room(game, key, "diceturn"));
             Assert.Equal("0", Room(game, key, "Players/PlayerB/dicevalue"));
 
             game.Do("db smallboardrooms/" + key + "/Players/PlayerB/firstmoveeligible yes", "db smallboardrooms/" + key + "/Players/PlayerB/pa 5");
             BackToA(game, key);
             game.Do("wait 4");
-            Assert.Equal("a5", On(game, "b3pa").Split('/').Last());
+            Assert.Equal("a5", game.On("b3pa").Split('/').Last());
             Assert.True(game.Get<Button>("box1dice").interactable);
         }
     
@@ -144,7 +149,7 @@ namespace Tests
             Throw(game, 3);
             game.Do("wait 3");
             Assert.Equal("3", Room(game, key, "Players/PlayerA/pa"));
-            Assert.StartsWith("3/", On(game, "b1pa"));
+            Assert.StartsWith("3/", game.On("b1pa"));
             Assert.Equal("PlayerB", Room(game, key, "diceturn"));
         }
 
@@ -154,10 +159,9 @@ namespace Tests
             var game = Room(out string key);
             Enter(game, key);
             Place(game, key, "a", 14);
-            Throw(game, 3);
-            game.Do("click b1pa", "wait 3");
+            Move(game, key, "a", 3);
             Assert.Equal("1", Room(game, key, "Players/PlayerA/pa"));
-            Assert.StartsWith("1/", On(game, "b1pa"));
+            Assert.StartsWith("1/", game.On("b1pa"));
         }
 
         [Fact]

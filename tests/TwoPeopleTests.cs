@@ -5,7 +5,6 @@ namespace Tests
 {
     public class TwoPeopleTests
     {
-        static string On(Game game, string pawn) => Player.Scenes.NodeAt(game.Obj(pawn));
 
         [Fact]
         public void TwoPeoplePlayTurnsOnOneDeviceAndPlayerTwoCaptures()
@@ -20,30 +19,30 @@ namespace Tests
 
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 8, 2), "player two's dice throws itself");
             game.Do("wait 1", "tap p1a", "wait 1");
-            Assert.Null(On(game, "p2a"));
-            Assert.Null(On(game, "p1a"));
+            Assert.Null(game.On("p2a"));
+            Assert.Null(game.On("p1a"));
             game.Do("tap p2a", "wait 2");
-            Assert.StartsWith("a12/b0", On(game, "p2a"));
+            Assert.StartsWith("a12/b0", game.On("p2a"));
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 3, 2), "an 8 gives player two another throw");
             game.Do("tap p2a", "wait 2");
-            Assert.Equal("a15/b3", On(game, "p2a"));
+            Assert.Equal("a15/b3", game.On("p2a"));
             Assert.True(game.Obj("p2a").transform.rotation == Quaternion.Euler(180, 0, 0));
             Assert.True(game.Get<Renderer>("p1Dice").enabled);
 
             game.Throw(8);
             game.Do("tap p2a", "wait 1");
-            Assert.Equal("a15/b3", On(game, "p2a"));
+            Assert.Equal("a15/b3", game.On("p2a"));
             game.Do("tap p1a", "wait 2");
-            Assert.StartsWith("a0", On(game, "p1a"));
+            Assert.StartsWith("a0", game.On("p1a"));
             Assert.True(game.Until(() => TouchCheck.AcceptDiceClicks && TouchCheck.P1CurrentDiceVlue == 0));
 
             game.Place("p1a", 14);
             game.Throw(2, 1);
             game.Do("tap p1a", "wait 2");
-            Assert.Equal("a16/b4", On(game, "p1a"));
+            Assert.Equal("a16/b4", game.On("p1a"));
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 1, 2));
             game.Do("tap p1a", "wait 1");
-            Assert.Equal("a16/b4", On(game, "p1a"));
+            Assert.Equal("a16/b4", game.On("p1a"));
             game.Do("tap p2a", "wait 2");
             Assert.Equal(4, Board.Node("p2a"));
             Assert.Equal(-8, Movep1a.CurrentCheckBox);
