@@ -30,12 +30,8 @@ public class DeviceDemoScript : MonoBehaviour
     int tempdiceplayer=49;
     int tempdicedevice=49;
 
-    /// <summary>
-    /// These are static, so reloading the scene does not reset them. A second demo in the same
-    /// session starts where the last one stopped.
-    /// </summary>
-    public static int b1paCnode = 0;
-    public static int b1pbCnode = 0;
+    public int b1paCnode = 0;
+    public int b1pbCnode = 0;
 
     bool showdemo = false;
     bool showopponentdemo = false;

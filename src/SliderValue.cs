@@ -11,9 +11,8 @@ public class SliderValue : MonoBehaviour
     {
         try
         {
-            // GetFloat returns 0 for an unset key, so a first run starts at zero volume.
-            AudioListener.volume = PlayerPrefs.GetFloat("soundVolume");
-            mainSlider.value = PlayerPrefs.GetFloat("soundVolume");
+            AudioListener.volume = PlayerPrefs.GetFloat("soundVolume", 1);
+            mainSlider.value = PlayerPrefs.GetFloat("soundVolume", 1);
 
         }
         catch { }

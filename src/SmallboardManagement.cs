@@ -121,7 +121,7 @@ public class SmallboardManagement : MonoBehaviour
     public static List<string> Box1Captured = new List<string>();
     public static List<string> Box3Captured = new List<string>();
     public static List<string> MyPawnsOnboard = new List<string>();
-    public static List<string> PawnsColor = new List<string>(new string[] { "blue", "green", "purple", "red" });
+    public List<string> PawnsColor = new List<string>(new string[] { "blue", "green", "purple", "red" });
     Material RedMaterial;
     Material BlueMaterial;
     Material PurpleMaterial;
@@ -2115,11 +2115,11 @@ public class SmallboardManagement : MonoBehaviour
                         {
                             DicFmd.Clear();
                             DicFmd["nodicea"] = "0";
-                            DicFmd[shakeplaerplace+ "/firstmoveeligible"] = "yes";
-                            DicFmd[shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                            DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
+                            DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
 
                             MyDatabasereference.Child("smallboardrooms").
-                                              Child(ROOMKEY).Child("Players").
+                                              Child(ROOMKEY).
                                               UpdateChildrenAsync(DicFmd);
                         }
                         else
@@ -2128,11 +2128,11 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 DicFmd.Clear();
                                 DicFmd["nodiceb"] = "0";
-                                DicFmd[shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                DicFmd[shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
+                                DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
 
                                 MyDatabasereference.Child("smallboardrooms").
-                                                  Child(ROOMKEY).Child("Players").
+                                                  Child(ROOMKEY).
                                                   UpdateChildrenAsync(DicFmd);
 
                             }
@@ -2199,11 +2199,11 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 DicFmd.Clear();
                                 DicFmd["nodicea"] = "0";
-                                DicFmd[shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                DicFmd[shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
+                                DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
 
                                 MyDatabasereference.Child("smallboardrooms").
-                                                  Child(ROOMKEY).Child("Players").
+                                                  Child(ROOMKEY).
                                                   UpdateChildrenAsync(DicFmd);
                             }
                             else
@@ -2212,11 +2212,11 @@ public class SmallboardManagement : MonoBehaviour
                                 {
                                     DicFmd.Clear();
                                     DicFmd["nodiceb"] = "0";
-                                    DicFmd[shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                    DicFmd[shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                    DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
+                                    DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
 
                                     MyDatabasereference.Child("smallboardrooms").
-                                                      Child(ROOMKEY).Child("Players").
+                                                      Child(ROOMKEY).
                                                       UpdateChildrenAsync(DicFmd);
 
                                 }

@@ -39,6 +39,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ADemoAfterAReloadWalksBothPathsAgain()
+        {
+            var game = new Game("LargeBoard");
+            game.Do("click demobutton", "wait 60", "load LargeBoard", "click demobutton");
+            Assert.DoesNotContain("[exception]", game.Do("wait 60"));
+            Assert.StartsWith("a48/", game.On("playerDemo"));
+            Assert.StartsWith("a48/", game.On("DeviceDemo"));
+            Assert.False(game.Obj("gamepath").activeSelf);
+        }
+
+        [Fact]
         public void TheDiceButtonThrowsEachFace()
         {
             var game = new Game("LargeBoard");

@@ -165,6 +165,31 @@ namespace Tests
         }
 
         [Fact]
+        public void AThrowWithPawnsOnTheBoardResetsTheThrowersMisses()
+        {
+            var game = Room(out string key);
+            Enter(game, key);
+            game.Do("db smallboardrooms/" + key + "/nodicea 3");
+            Throw(game, 2);
+            Assert.Equal("0", Room(game, key, "nodicea"));
+            Assert.Equal("2", Room(game, key, "Players/PlayerA/dicevalue"));
+            Assert.Null(Room(game, key, "Players/nodicea"));
+        }
+
+        [Fact]
+        public void EachGameGivesTheOpponentTheFirstColourOtherThanMine()
+        {
+            var game = new Game();
+            game.Do("click btnBlue");
+            for (int load = 0; load < 4; load++)
+            {
+                Assert.DoesNotContain("[exception]", game.Do("load SmallBoardGame"));
+                Assert.Equal("blue", game.Get<Renderer>("b1pa").material.name);
+                Assert.Equal("green", game.Get<Renderer>("b3pa").material.name);
+            }
+        }
+
+        [Fact]
         public void TheHourglassPassesTheTurnAndCountsTheOpponentsMisses()
         {
             var game = Room(out string key);

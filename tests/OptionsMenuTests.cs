@@ -48,12 +48,22 @@ namespace Tests
         public void SoundVolumeIsSavedAndRestored()
         {
             var game = new Game();
-            Assert.Equal(0f, game.Get<Slider>("SliderSound").value);
             Assert.Contains("[sound] settingSound", game.Do("slide SliderSound 0.7"));
             Assert.Equal(0.7f, PlayerPrefs.GetFloat("soundVolume"), 3);
             Assert.Equal(0.7f, AudioListener.volume, 3);
             game.Do("load optionsMenu");
             Assert.Equal(0.7f, game.Get<Slider>("SliderSound").value, 3);
+        }
+
+        [Fact]
+        public void AFirstStartHasTheSoundOnAndASavedSilenceStays()
+        {
+            var game = new Game();
+            Assert.Equal(1f, game.Get<Slider>("SliderSound").value);
+            Assert.Equal(1f, AudioListener.volume);
+            game.Do("slide SliderSound 0", "load optionsMenu");
+            Assert.Equal(0f, game.Get<Slider>("SliderSound").value);
+            Assert.Equal(0f, AudioListener.volume);
         }
 
         [Fact]
