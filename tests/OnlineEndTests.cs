@@ -7,9 +7,6 @@ namespace Tests
 {
     public class OnlineEndTests
     {
-        static void Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
-
-
         /// <summary>A room where both players have entered.</summary>
         static Game Started(out string key)
         {

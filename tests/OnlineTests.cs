@@ -31,7 +31,9 @@ namespace Tests
             {
                 game.Set("smallboardrooms/" + key + "/Players/PlayerB/" + kv.Item1, kv.Item2);
             }
-            game.Do("db smallboardrooms/" + key + "/membersinroom 2", "db smallboardrooms/" + key + "/roomstatus closed", "db smallboardrooms/" + key + "/gamestatus started");
+            Db(game, key, "membersinroom", "2");
+            Db(game, key, "roomstatus", "closed");
+            Db(game, key, "gamestatus", "started");
         }
 
         /// <summary>Throws PlayerA's dice for the values, one press each.</summary>
@@ -53,10 +55,13 @@ namespace Tests
         {
             game.Set("smallboardrooms/" + key + "/Players/PlayerA/dicevalue", "0");
             game.Set("smallboardrooms/" + key + "/Players/PlayerA/activemove", "");
-            game.Do("db smallboardrooms/" + key + "/diceturn PlayerA");
+            Db(game, key, "diceturn", "PlayerA");
         }
 
         public static object Room(Game game, string key, string path) => game.Db("smallboardrooms/" + key + "/" + path);
+
+        /// <summary>Writes a value in the room, as the other device would.</summary>
+        public static void Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
 
         /// <summary>PlayerA throws until its first 8, which the fourth throw is at the latest.</summary>
         public static void Enter(Game game, string key)
@@ -74,7 +79,7 @@ namespace Tests
         {
             typeof(Box1Path).GetField("b1p" + pawn + "Cnode").SetValue(null, node);
             game.Obj("b1p" + pawn).transform.position = game.Obj(node.ToString()).transform.position;
-            game.Do("db smallboardrooms/" + key + "/Players/PlayerA/p" + pawn + " " + node);
+            Db(game, key, "Players/PlayerA/p" + pawn, node.ToString());
         }
     }
 
@@ -121,7 +126,8 @@ namespace Tests
             Assert.Equal("PlayerB", Room(game, key, "diceturn"));
             Assert.Equal("0", Room(game, key, "Players/PlayerB/dicevalue"));
 
-            game.Do("db smallboardrooms/" + key + "/Players/PlayerB/firstmoveeligible yes", "db smallboardrooms/" + key + "/Players/PlayerB/pa 5");
+            Db(game, key, "Players/PlayerB/firstmoveeligible", "yes");
+            Db(game, key, "Players/PlayerB/pa", "5");
             BackToA(game, key);
             game.Do("wait 4");
             Assert.Equal("a5", game.On("b3pa").Split('/').Last());
@@ -145,7 +151,7 @@ namespace Tests
         {
             var game = Room(out string key);
             Enter(game, key);
-            foreach (var pawn in new[] { "pb", "pc", "pd" }) game.Do("db smallboardrooms/" + key + "/Players/PlayerA/" + pawn + " -8");
+            foreach (var pawn in new[] { "pb", "pc", "pd" }) Db(game, key, "Players/PlayerA/" + pawn, "-8");
             Throw(game, 3);
             game.Do("wait 3");
             Assert.Equal("3", Room(game, key, "Players/PlayerA/pa"));
@@ -169,7 +175,7 @@ namespace Tests
         {
             var game = Room(out string key);
             Enter(game, key);
-            game.Do("db smallboardrooms/" + key + "/nodicea 3");
+            Db(game, key, "nodicea", "3");
             Throw(game, 2);
             Assert.Equal("0", Room(game, key, "nodicea"));
             Assert.Equal("2", Room(game, key, "Players/PlayerA/dicevalue"));
@@ -200,7 +206,7 @@ namespace Tests
                 game.Do("wait 8.1");
                 Assert.Equal("PlayerA", Room(game, key, "diceturn"));
                 Assert.Equal((long)miss, System.Convert.ToInt64(Room(game, key, "nodiceb")));
-                game.Do("db smallboardrooms/" + key + "/diceturn PlayerB");
+                Db(game, key, "diceturn", "PlayerB");
             }
             game.Do("wait 8.1");
             Assert.Null(Room(game, key, "Players/PlayerB"));
