@@ -186,7 +186,7 @@ namespace Tests
         public void EachGameGivesTheOpponentTheFirstColourOtherThanMine()
         {
             var game = new Game();
-            game.Do("click btnBlue");
+            game.Do("click btnBlue", "prefs TotalChips 12000", "load TwoPlayers", "click room3kframe");
             for (int load = 0; load < 4; load++)
             {
                 Assert.DoesNotContain("[exception]", game.Do("load SmallBoardGame"));

@@ -1,6 +1,7 @@
 // Stand-in for Firebase's realtime database: one tree of values in memory, shared by everything in
 // the process. Continuations and ValueChanged handlers run through TaskScheduler.Current, so they run
-// on the game loop's thread, queued, never nested in the write that caused them.
+// on the game loop's thread, queued, never nested in the write that caused them. A handler's
+// exception is logged, as Unity's console shows it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -164,7 +165,14 @@ namespace Firebase.Database
             var args = new ValueChangedEventArgs(new DataSnapshot(reference, value));
             Task.Factory.StartNew(() =>
             {
-                if (listeners.Any(l => l.handler == handler && l.path == path)) handler(reference, args);
+                try
+                {
+                    if (listeners.Any(l => l.handler == handler && l.path == path)) handler(reference, args);
+                }
+                catch (Exception e)
+                {
+                    UnityEngine.Debug.LogException(e);
+                }
             }, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.Current);
         }
     }

@@ -84,7 +84,7 @@ namespace Player
                         break;
                     case "db":
                         var reference = FirebaseDatabase.DefaultInstance.GetReference(arg ?? "");
-                        if (words.Length > 2) Act(() => reference.SetValueAsync(rest));
+                        if (words.Length > 2) Act(() => reference.SetValueAsync(rest == "null" ? null : rest));
                         Engine.Run(() => reference.GetValueAsync().ContinueWith(t => Print(arg + " = " + Json(t.Result.Value))));
                         break;
                     case "quit":

@@ -209,6 +209,7 @@ namespace UnityEngine
     {
         public static void Log(object message) => Engine.Log("[log] " + message);
         public static void LogError(object message) => Engine.Log("[error] " + message);
+        public static void LogException(Exception exception) => Engine.LogException(exception);
 
         // Draws nothing, as a Game view without gizmos: the line is only recorded.
         public static void DrawLine(Vector3 start, Vector3 end, Color color) => Engine.DrawnLines.Add((start, end));
