@@ -851,7 +851,7 @@ public class TouchCheck : MonoBehaviour {
                         }
                     }
                 }
-                else if (p2CapturedBirdCount > 0 && P1CurrentDiceVlue < 8 && p1BirdsOnBoard < 0)
+                else if (p2CapturedBirdCount > 0 && P1CurrentDiceVlue < 8 && p1BirdsOnBoard == 0)
                 {
                     P1CurrentDiceVlue = 0;
                     dicevalueapplied = true;
@@ -917,7 +917,7 @@ public class TouchCheck : MonoBehaviour {
                             MoveBird(WhowDoImove);
                         }
                     }
-                }else if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue < 8 && p2BirdsOnBoard < 0)
+                }else if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue < 8 && p2BirdsOnBoard == 0)
                 {
                     P2CurrentDiceVlue = 0;
                     dicevalueapplied = true;//to prevent birds from captured dance move

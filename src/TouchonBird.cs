@@ -60,7 +60,7 @@ public class TouchonBird : MonoBehaviour {
 					if (PlayerSettings.DevicePawnMoveAuto == false) {
 						if (TouchCheck.AcceptClicks == true && TouchCheck.AcceptDiceClicks == false && TouchCheck.P2CurrentDiceVlue > 0) {
 
-							if (TouchCheck.p1Captured.Exists (x => string.Equals (x, GameObjectName, System.StringComparison.OrdinalIgnoreCase))) {
+							if (TouchCheck.P2CurrentDiceVlue != 8 && TouchCheck.p2PlayListOnboard.Count == 0 && TouchCheck.p1Captured.Exists (x => string.Equals (x, GameObjectName, System.StringComparison.OrdinalIgnoreCase))) {
 								TouchCheck.AcceptClicks = false;
 								TouchCheck.AcceptDiceClicks = true;
 								TouchCheck.P2CurrentDiceVlue = 0;

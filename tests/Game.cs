@@ -135,6 +135,16 @@ namespace Tests
             game.Obj(pawn).transform.position = game.Obj((pawn.StartsWith("p1") ? "a" : "b") + node).transform.position;
         }
 
+        /// <summary>Sends the pawn to wait with the captured, as the opponent's capture would.</summary>
+        public static void Capture(Game game, string pawn)
+        {
+            bool mine = pawn.StartsWith("p1");
+            typeof(TouchCheck).Assembly.GetType("Move" + pawn).GetField("CurrentCheckBox").SetValue(null, -8);
+            game.Obj(pawn).transform.position = game.Obj(mine ? "p2capturedparking" : "p1capturedparking").transform.position;
+            (mine ? TouchCheck.p1PlayListOnboard : TouchCheck.p2PlayListOnboard).Remove(pawn);
+            (mine ? TouchCheck.p2Captured : TouchCheck.p1Captured).Add(pawn);
+        }
+
         public static int Node(string pawn) => (int)typeof(TouchCheck).Assembly.GetType("Move" + pawn).GetField("CurrentCheckBox").GetValue(null);
 
         /// <summary>

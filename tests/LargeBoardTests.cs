@@ -155,10 +155,7 @@ namespace Tests
         public void ACapturedPawnComesBackWithAnEight()
         {
             var game = Board.Entered();
-            Movep1b.CurrentCheckBox = -8;
-            game.Obj("p1b").transform.position = game.Obj("p2capturedparking").transform.position;
-            TouchCheck.p1PlayListOnboard.Remove("p1b");
-            TouchCheck.p2Captured.Add("p1b");
+            Board.Capture(game, "p1b");
             game.Throw(3);
             game.Do("tap p1b", "wait 1");
             Assert.Equal(-8, Board.Node("p1b"));

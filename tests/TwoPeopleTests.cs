@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -51,6 +52,35 @@ namespace Tests
             Assert.True(TouchCheck.p2InnerGridEligible);
             Assert.False(game.Get<Renderer>("redclose").enabled);
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue > 0, 2), "a capture gives player two another throw");
+        }
+
+        [Fact]
+        public void WithAllPawnsCapturedPlayerTwosThrowBelowEightPassesTheTurn()
+        {
+            var game = new Game();
+            game.Do("select DrpPlaywith 1");
+            Board.LoadDice(3);
+            game.Do("click btnStart");
+            TouchCheck.p2firstmoveEligible = true;
+            foreach (var pawn in TouchCheck.p2PlayListOnboard.ToList()) Board.Capture(game, pawn);
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 3, 1));
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 0 && TouchCheck.AcceptDiceClicks && game.Get<Renderer>("p1Dice").enabled, 1));
+        }
+
+        [Fact]
+        public void PlayerTwosEightBringsBackTheCapturedPawnItTaps()
+        {
+            var game = new Game();
+            game.Do("select DrpPlaywith 1");
+            Board.LoadDice(8);
+            game.Do("click btnStart");
+            TouchCheck.p2firstmoveEligible = true;
+            Board.Capture(game, "p2b");
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 8, 1));
+            game.Do("tap p2b", "wait 2");
+            Assert.Equal(0, Board.Node("p2b"));
+            Assert.StartsWith("a12/b0", game.On("p2b"));
+            Assert.Contains("p2b", TouchCheck.p2PlayListOnboard);
         }
 
         [Fact]
