@@ -539,14 +539,14 @@ public class SmallboardManagement : MonoBehaviour
             Box1PlayersonBoard.Remove("b1pd");
         }
         // only player box1
-        if (snapshot.Child("Players").Child(PLAYERPLACE).Child("innergrideligible").Value.ToString().Equals("yes"))
+        if ("yes".Equals(snapshot.Child("Players").Child(PLAYERPLACE).Child("innergrideligible").Value))
         {
             box1InnerGridEligible = true;
             GameObject.Find("box1igimage").GetComponent<Image>().enabled = false;
         }
         else
         {
-            if (snapshot.Child("Players").Child(PLAYERPLACE).Child("innergrideligible").Value.ToString().Equals("no"))
+            if ("no".Equals(snapshot.Child("Players").Child(PLAYERPLACE).Child("innergrideligible").Value))
             {
                 box1InnerGridEligible = false;
                 GameObject.Find("box1igimage").GetComponent<Image>().enabled = true;
@@ -1095,7 +1095,7 @@ public class SmallboardManagement : MonoBehaviour
             StopHourglass();
             if(snapshot.Child("Players").Child("PlayerA").Child("uid").Value != null)
             {
-                if(snapshot.Child("gamestatus").Value.Equals("left"))
+                if(snapshot.Child("gamestatus").Value.Equals("left") && PLAYERPLACE.Equals("PlayerA"))
                 {
                     long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                     ReturnedChips += long.Parse(PotValue);
@@ -1121,7 +1121,7 @@ public class SmallboardManagement : MonoBehaviour
             {
                 if (snapshot.Child("Players").Child("PlayerB").Child("uid").Value != null)
                 {
-                    if(snapshot.Child("gamestatus").Value.Equals("left"))
+                    if(snapshot.Child("gamestatus").Value.Equals("left") && PLAYERPLACE.Equals("PlayerB"))
                     {
                         long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                         ReturnedChips += long.Parse(PotValue);
@@ -1476,7 +1476,7 @@ public class SmallboardManagement : MonoBehaviour
                 {
                     ActualValue = 0;
                     TempActualValue = 0;
-                    if (oponentBdice <= 1)
+                    if (oponentBdice <= 0)
                     {
                         if (!PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
                         {

@@ -94,6 +94,19 @@ namespace Tests
             Assert.Equal("SmallBoardGame", game.Scene);
         }
 
+        [Fact]
+        public void APlayerRemovedForMissingGoesToGameOverWithoutThePot()
+        {
+            var game = Room(out string key);
+            Db(game, key, "totalpotvalue", "3000");
+            game.Set("smallboardrooms/" + key + "/Players/PlayerA", null);
+            Db(game, key, "membersinroom", "1");
+            Assert.DoesNotContain("[exception]", game.Do("db smallboardrooms/" + key + "/gamestatus left", "frames 2"));
+            Assert.Equal("GameOver", game.Scene);
+            Assert.Equal("12000", PlayerPrefs.GetString("TotalChips"));
+            Assert.Null(game.Db("acusers/player1/chips"));
+        }
+
         [Theory]
         [InlineData("PlayerB", "0", "You Lost the Game..", "12000")]
         [InlineData("left", "3000", "You've Won the Game! ", "15000")]

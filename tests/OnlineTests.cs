@@ -196,6 +196,17 @@ namespace Tests
         }
 
         [Fact]
+        public void AnOpponentWhoThrewAOneIsNotCountedAsMissing()
+        {
+            var game = Room(out string key);
+            game.Do("wait 8.1");
+            Db(game, key, "Players/PlayerB/dicevalue", "1");
+            game.Do("wait 8.1");
+            Assert.Equal("PlayerA", Room(game, key, "diceturn"));
+            Assert.Equal("0", Room(game, key, "nodiceb"));
+        }
+
+        [Fact]
         public void TheHourglassPassesTheTurnAndCountsTheOpponentsMisses()
         {
             var game = Room(out string key);
