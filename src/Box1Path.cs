@@ -508,6 +508,7 @@ public class Box1Path : MonoBehaviour
                     thispotvalue = Convert.ToInt32(SmallboardManagement.PotValue);
                     thispotvalue = thispotvalue + Convert.ToInt32(SmallboardManagement.percent10onbet * 2d);
                     SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child((PlayerPrefs.GetString("roomkey")).ToString()).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
+                    SmallboardManagement.PotValue = thispotvalue.ToString();
                     SmallboardManagement.MasterScorep1 = SmallboardManagement.MasterScorep1 + 1;
                     SmallboardManagement.box1InnerGridEligible = true;
 

@@ -59,6 +59,18 @@ namespace Tests
         }
 
         [Fact]
+        public void TwoPawnsCapturedInOneMoveEachPayABonus()
+        {
+            var game = Started(out string key);
+            Db(game, key, "Players/PlayerB/pb", "9");
+            Db(game, key, "Players/PlayerB/pc", "9");
+            Move(game, key, "a", 1);
+            Assert.Equal("-8", Room(game, key, "Players/PlayerB/pb"));
+            Assert.Equal("-8", Room(game, key, "Players/PlayerB/pc"));
+            Assert.Equal("1200", Room(game, key, "totalpotvalue"));
+        }
+
+        [Fact]
         public void TheInnerGridLeadsToTheCentreAndAllFinishedWins()
         {
             var game = Started(out string key);
