@@ -924,8 +924,6 @@ public class TwoPlayers : MonoBehaviour
            }
        });
                         }
-
-                        UnityEngine.SceneManagement.SceneManager.LoadScene("SmallBoardGame");
                     }
                 });
             }
