@@ -7,6 +7,7 @@ using System.Text;
 using Firebase;
 using Firebase.Auth;
 using Firebase.Database;
+using Firebase.Extensions;
 using Firebase.Unity.Editor;
 
 public class TwoPlayers : MonoBehaviour
@@ -332,7 +333,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey100k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -400,7 +401,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey25k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -469,7 +470,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey50k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -539,7 +540,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey10k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -609,7 +610,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey5k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -678,7 +679,7 @@ public class TwoPlayers : MonoBehaviour
             string finalpath = string.Empty;
             finalpath = "smallboardrooms/" + roomkey3k.ToString() + "/Players";
             FirebaseDatabase.DefaultInstance
-       .GetReference(finalpath).GetValueAsync().ContinueWith(task =>
+       .GetReference(finalpath).GetValueAsync().ContinueWithOnMainThread(task =>
        {
            if (task.IsFaulted)
            {
@@ -757,7 +758,7 @@ public class TwoPlayers : MonoBehaviour
                 PCountrycode = PlayerPrefs.GetString("CountryCode").ToString();
                 DataSnapshot Rsnapshot = null;
                 string Roomkey = string.Empty;
-                FirebaseDatabase.DefaultInstance.RootReference.Child("matchmaker").GetValueAsync().ContinueWith(task =>
+                FirebaseDatabase.DefaultInstance.RootReference.Child("matchmaker").GetValueAsync().ContinueWithOnMainThread(task =>
                 {
                     if (task.IsFaulted)
                     {
@@ -829,7 +830,7 @@ public class TwoPlayers : MonoBehaviour
                         {
                             DataSnapshot groomSnapshot = null;
                             FirebaseDatabase.DefaultInstance
-       .GetReference("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).GetValueAsync().ContinueWith(gtask =>
+       .GetReference("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).GetValueAsync().ContinueWithOnMainThread(gtask =>
        {
            if (gtask.IsFaulted)
            {

@@ -2,6 +2,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Firebase.Database;
+using Firebase.Extensions;
 using Firebase.Unity.Editor;
 
 /// <summary>
@@ -46,7 +47,7 @@ public class UserProfile : MonoBehaviour {
     }
     public void RefreshData()
     {
-        FirebaseDatabase.DefaultInstance.GetReference(directReference).GetValueAsync().ContinueWith(task => {
+        FirebaseDatabase.DefaultInstance.GetReference(directReference).GetValueAsync().ContinueWithOnMainThread(task => {
             if (task.IsFaulted)
             {
 

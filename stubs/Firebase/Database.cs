@@ -310,3 +310,12 @@ namespace Firebase.Auth
         public void SignIn(string userId) => CurrentUser.UserId = userId;
     }
 }
+
+namespace Firebase.Extensions
+{
+    public static class TaskExtension
+    {
+        // Runs the continuation on the game loop's thread, queued as the other callbacks here.
+        public static Task ContinueWithOnMainThread<T>(this Task<T> task, Action<Task<T>> continuation) => task.ContinueWith(continuation, TaskScheduler.Current);
+    }
+}
