@@ -28,9 +28,11 @@ public class ShowPlayerPathLine : MonoBehaviour
     {
         if (showpath == true)
         {
-            // Debug.DrawLine draws only from a0 to a3, and only in the Scene view or a Game view
-            // with gizmos on.
+            // Debug.DrawLine draws only in the Scene view or a Game view with gizmos on.
             Debug.DrawLine(a0.transform.position, a3.transform.position, Color.green);
+            Debug.DrawLine(a3.transform.position, a9.transform.position, Color.green);
+            Debug.DrawLine(a9.transform.position, a15.transform.position, Color.green);
+            Debug.DrawLine(a15.transform.position, a21.transform.position, Color.green);
         }
     }
 }

@@ -88,10 +88,13 @@ namespace Tests
         public void ThePathLineIsDrawnWhileItIsOn()
         {
             var game = new Game("LargeBoard");
-            game.Do("click btnPathLine", "frames 3");
+            game.Do("click btnPathLine");
+            Engine.DrawnLines.Clear();
+            game.Do("frames 1");
             Assert.True(game.Get<ShowPlayerPathLine>("ShowPlayerPathLine").showpath);
-            Assert.True(Engine.DrawnLines.Count >= 3);
-            Assert.True(Engine.DrawnLines.All(l => l.from == game.Obj("a0").transform.position && l.to == game.Obj("a3").transform.position));
+            var corners = new[] { "a0", "a3", "a9", "a15", "a21" }.Select(n => game.Obj(n).transform.position).ToList();
+            Assert.Equal(corners.Count - 1, Engine.DrawnLines.Count);
+            for (int i = 0; i < Engine.DrawnLines.Count; i++) Assert.True(Engine.DrawnLines[i].from == corners[i] && Engine.DrawnLines[i].to == corners[i + 1]);
             game.Do("click btnPathLine");
             int drawn = Engine.DrawnLines.Count;
             game.Do("frames 3");
