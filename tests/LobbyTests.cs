@@ -68,10 +68,9 @@ namespace Tests
         [Fact]
         public void ARoomWhoseGameHasStartedIsNotEntered()
         {
-            var game = new Game();
+            var game = Lobby("12000");
             game.Do("db smallboardrooms/R3/Players/PlayerA/uid player2", "db smallboardrooms/R3/Players/PlayerB/uid player3", "db smallboardrooms/R3/gamestatus started",
-                "db matchmaker/twoplayers/3K/roomkey R3", "db matchmaker/twoplayers/3K/PlayerA yes");
-            game.Do("prefs TotalChips 12000", "load TwoPlayers", "click room3kframe", "frames 2");
+                "db matchmaker/twoplayers/3K/roomkey R3", "db matchmaker/twoplayers/3K/PlayerA yes", "click room3kframe", "frames 2");
             Assert.Equal("TwoPlayers", game.Scene);
             Assert.Equal("", PlayerPrefs.GetString("roomkey"));
         }

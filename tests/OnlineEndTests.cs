@@ -111,9 +111,9 @@ namespace Tests
         {
             var game = Room(out string key);
             Db(game, key, "totalpotvalue", "3000");
-            game.Set("smallboardrooms/" + key + "/Players/PlayerA", null);
+            Db(game, key, "Players/PlayerA", "null");
             Db(game, key, "membersinroom", "1");
-            Assert.DoesNotContain("[exception]", game.Do("db smallboardrooms/" + key + "/gamestatus left", "frames 2"));
+            Assert.DoesNotContain("[exception]", Db(game, key, "gamestatus", "left") + game.Do("frames 2"));
             Assert.Equal("GameOver", game.Scene);
             Assert.Equal("12000", PlayerPrefs.GetString("TotalChips"));
             Assert.Null(game.Db("acusers/player1/chips"));

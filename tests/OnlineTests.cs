@@ -60,8 +60,8 @@ namespace Tests
 
         public static object Room(Game game, string key, string path) => game.Db("smallboardrooms/" + key + "/" + path);
 
-        /// <summary>Writes a value in the room, as the other device would.</summary>
-        public static void Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
+        /// <summary>Writes a value in the room, as the other device would, and gives what it printed.</summary>
+        public static string Db(Game game, string key, string path, string value) => game.Do("db smallboardrooms/" + key + "/" + path + " " + value);
 
         /// <summary>PlayerA throws until its first 8, which the fourth throw is at the latest.</summary>
         public static void Enter(Game game, string key)

@@ -54,14 +54,21 @@ namespace Tests
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue > 0, 2), "a capture gives player two another throw");
         }
 
-        [Fact]
-        public void WithAllPawnsCapturedPlayerTwosThrowBelowEightPassesTheTurn()
+        /// <summary>Starts a game of two people where player two has entered and its first throw will show the value.</summary>
+        static Game PlayerTwoEntered(int value)
         {
             var game = new Game();
             game.Do("select DrpPlaywith 1");
-            Board.LoadDice(3);
+            Board.LoadDice(value);
             game.Do("click btnStart");
             TouchCheck.p2firstmoveEligible = true;
+            return game;
+        }
+
+        [Fact]
+        public void WithAllPawnsCapturedPlayerTwosThrowBelowEightPassesTheTurn()
+        {
+            var game = PlayerTwoEntered(3);
             foreach (var pawn in TouchCheck.p2PlayListOnboard.ToList()) Board.Capture(game, pawn);
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 3, 1));
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 0 && TouchCheck.AcceptDiceClicks && game.Get<Renderer>("p1Dice").enabled, 1));
@@ -70,11 +77,7 @@ namespace Tests
         [Fact]
         public void PlayerTwosEightBringsBackTheCapturedPawnItTaps()
         {
-            var game = new Game();
-            game.Do("select DrpPlaywith 1");
-            Board.LoadDice(8);
-            game.Do("click btnStart");
-            TouchCheck.p2firstmoveEligible = true;
+            var game = PlayerTwoEntered(8);
             Board.Capture(game, "p2b");
             Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue == 8, 1));
             game.Do("tap p2b", "wait 2");
