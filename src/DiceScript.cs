@@ -27,27 +27,27 @@ public class DiceScript : MonoBehaviour {
 		if(num == 0)
 			{
 				sr.sprite = one;
-				TouchCheck.P1CurrentDiceVlue = 1;
+				TouchCheck.P1CurrentDiceValue = 1;
 			}
 		else if(num == 1)
 			{
 				sr.sprite = two;
-				TouchCheck.P1CurrentDiceVlue = 2;
+				TouchCheck.P1CurrentDiceValue = 2;
 			}
 		else if(num == 2)
 			{
 				sr.sprite = three;
-				TouchCheck.P1CurrentDiceVlue = 3;
+				TouchCheck.P1CurrentDiceValue = 3;
 			}
 		else if(num == 3)
 			{
 				sr.sprite = four;
-				TouchCheck.P1CurrentDiceVlue = 4;
+				TouchCheck.P1CurrentDiceValue = 4;
 			}
 		else if(num == 4)
 			{
 				sr.sprite = eight;
-				TouchCheck.P1CurrentDiceVlue = 8;
+				TouchCheck.P1CurrentDiceValue = 8;
 			}
 		
 

@@ -29,8 +29,8 @@ public class MenuCtrl : MonoBehaviour {
         TouchCheck.p1DiceClicked = false;
         // The two dice flags start unequal: player two's is set and player one's is clear.
         TouchCheck.p2DiceClicked = true;
-        TouchCheck.P1CurrentDiceVlue = 0;
-        TouchCheck.P2CurrentDiceVlue = 0;
+        TouchCheck.P1CurrentDiceValue = 0;
+        TouchCheck.P2CurrentDiceValue = 0;
 
         TouchCheck.p1firstmoveEligible = false;
         TouchCheck.p2firstmoveEligible = false;

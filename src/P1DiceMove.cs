@@ -47,10 +47,10 @@ public class P1DiceMove : MonoBehaviour
     void Update()
     {
         //rig when there is no movement and player changes to p2
-        if (TouchCheck.P1CurrentDiceVlue == 0)
+        if (TouchCheck.P1CurrentDiceValue == 0)
         {
             sr.sprite = spinimage;
-            TouchCheck.P1CurrentDiceVlue = 0;
+            TouchCheck.P1CurrentDiceValue = 0;
         }
         // While the flag stays set, a new throw and coroutine start every frame, so the face keeps
         // changing. The first coroutine to finish clears the flag, which stops the rest and fixes
@@ -84,7 +84,7 @@ public class P1DiceMove : MonoBehaviour
                 }
                 Getfewsecondsdelay();
                 TouchCheck.p1DiceClicked = false;
-                TouchCheck.P1CurrentDiceVlue = ActualValue;
+                TouchCheck.P1CurrentDiceValue = ActualValue;
                 if (ActualValue == 8)
                     bottommessage.text = "";
                 VerifyDiceValue();
@@ -107,9 +107,9 @@ public class P1DiceMove : MonoBehaviour
     {
         int p1boardCount = TouchCheck.p1PlayListOnboard.Count;
         int Capturecount = TouchCheck.p2Captured.Count;
-        if (p1boardCount < 1 && TouchCheck.P1CurrentDiceVlue < 8)
+        if (p1boardCount < 1 && TouchCheck.P1CurrentDiceValue < 8)
         {
-            TouchCheck.P1CurrentDiceVlue = 0;
+            TouchCheck.P1CurrentDiceValue = 0;
             TouchCheck.p1DiceClicked = false;
             TouchCheck.AcceptDiceClicks = true;
             TouchCheck.AcceptClicks = true;
@@ -122,7 +122,7 @@ public class P1DiceMove : MonoBehaviour
         }
         else
         {
-            if (!(TouchCheck.p2Captured.Count > 0 && TouchCheck.P1CurrentDiceVlue == 8))
+            if (!(TouchCheck.p2Captured.Count > 0 && TouchCheck.P1CurrentDiceValue == 8))
             {
                 // With exactly one pawn on the board it is selected automatically, unless an 8 can
                 // bring back a pawn from p2Captured.

@@ -33,10 +33,10 @@ public class P2DiceMove : MonoBehaviour
     void Update()
     {
         //rig when there is no movement and player changes to p2
-        if (TouchCheck.P2CurrentDiceVlue == 0)
+        if (TouchCheck.P2CurrentDiceValue == 0)
         {
             psr.sprite = pspinimage;
-            TouchCheck.P2CurrentDiceVlue = 0;
+            TouchCheck.P2CurrentDiceValue = 0;
         }
         // Re-rolls every frame while flagged, like P1: the first coroutine to finish clears the
         // flag and fixes the value.
@@ -78,7 +78,7 @@ public class P2DiceMove : MonoBehaviour
                 }
                 Getfewsecondsdelay();
                 TouchCheck.p2DiceClicked = false;
-                TouchCheck.P2CurrentDiceVlue = ActualValue;
+                TouchCheck.P2CurrentDiceValue = ActualValue;
                 TouchCheck.AcceptClicks = true;
                 // In automatic mode the pawn is chosen only after the value is published, since
                 // PickObject reads it.
@@ -156,7 +156,7 @@ public class P2DiceMove : MonoBehaviour
         p2OnboardCount = TouchCheck.p2PlayListOnboard.Count;
         p1CapturedCount = TouchCheck.p1Captured.Count;
         string resultplayer;
-        if (TouchCheck.P2CurrentDiceVlue == 8)
+        if (TouchCheck.P2CurrentDiceValue == 8)
         {
             if (p1CapturedCount > 0)
             {
@@ -179,7 +179,7 @@ public class P2DiceMove : MonoBehaviour
         else if ((p2OnboardCount == 0))
         {
             TouchCheck.automoveObjectSelected = true;
-            TouchCheck.P2CurrentDiceVlue = 0;
+            TouchCheck.P2CurrentDiceValue = 0;
             TouchCheck.p2DiceClicked = false;
             TouchCheck.AcceptDiceClicks = true;
             TouchCheck.AcceptClicks = true;

@@ -62,8 +62,8 @@ public class TogglePanelButton : MonoBehaviour
 
         TouchCheck.p1DiceClicked = false;
         TouchCheck.p2DiceClicked = true;
-        TouchCheck.P1CurrentDiceVlue = 0;
-        TouchCheck.P2CurrentDiceVlue = 0;
+        TouchCheck.P1CurrentDiceValue = 0;
+        TouchCheck.P2CurrentDiceValue = 0;
 
         TouchCheck.p1firstmoveEligible = false;
         TouchCheck.p2firstmoveEligible = false;

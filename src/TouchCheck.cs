@@ -20,8 +20,8 @@ public class TouchCheck : MonoBehaviour {
 	public static bool p2Won = false;
 	public static bool p1DiceClicked = false;
 	public static bool p2DiceClicked = true;
-	public static int P1CurrentDiceVlue = 0;
-	public static int P2CurrentDiceVlue = 0;
+	public static int P1CurrentDiceValue = 0;
+	public static int P2CurrentDiceValue = 0;
 	public static bool p1firstmoveEligible = false;
 	public static bool p2firstmoveEligible = false;
     public static bool p1InnerGridEligible = false;
@@ -546,7 +546,7 @@ public class TouchCheck : MonoBehaviour {
     }
 
     void resetDiceP1() {
-        P1CurrentDiceVlue = 0;
+        P1CurrentDiceValue = 0;
         p1DiceClicked = false;
         AcceptDiceClicks= true;
 		AcceptClicks = true;
@@ -558,7 +558,7 @@ public class TouchCheck : MonoBehaviour {
 
     void resetDiceP2()
     {
-        P2CurrentDiceVlue = 0;
+        P2CurrentDiceValue = 0;
         p2DiceClicked = false;
         AcceptDiceClicks = true;
         AcceptClicks = true;
@@ -585,35 +585,35 @@ public class TouchCheck : MonoBehaviour {
 
     // Update is called once per frame
     void Update () {
-        if (P1CurrentDiceVlue > 0)
+        if (P1CurrentDiceValue > 0)
         {
             Getfewsecondsdelay();
             foreach (String playgroup in p1PlayListOnboard)
             {
                 if (playgroup.ToString().Equals("p1a"))
                 {
-                    if ((Movep1a.CurrentCheckBox+P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1a.CurrentCheckBox+P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1a").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1b"))
                 {
-                    if ((Movep1b.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1b").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1c"))
                 {
-                    if ((Movep1c.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1c").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1d"))
                 {
-                    if ((Movep1d.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1d").GetComponent<AnimationScript>().isAnimated = true;
                     }
@@ -622,35 +622,35 @@ public class TouchCheck : MonoBehaviour {
         }
 
         //p2 Shake logic for any birds onboard
-        if (P2CurrentDiceVlue > 0)
+        if (P2CurrentDiceValue > 0)
         {
             Getfewsecondsdelay();
             foreach (String playgroup in p2PlayListOnboard)
             {
                 if (playgroup.ToString().Equals("p2a"))
                 {
-                    if ((Movep2a.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2a").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2b"))
                 {
-                    if ((Movep2b.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2b").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2c"))
                 {
-                    if ((Movep2c.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2c").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2d"))
                 {
-                    if ((Movep2d.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2d").GetComponent<AnimationScript>().isAnimated = true;
                     }
@@ -659,34 +659,34 @@ public class TouchCheck : MonoBehaviour {
         }
 
         //P1 shake animation captured birds 
-        if (P1CurrentDiceVlue == 8)
+        if (P1CurrentDiceValue == 8)
         {
             foreach (String playgroup in p2Captured)
             {
                 if (playgroup.ToString().Equals("p1a"))
                 {
-                    if ((Movep1a.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1a.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1a").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1b"))
                 {
-                    if ((Movep1b.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1b").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1c"))
                 {
-                    if ((Movep1c.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1c").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p1d"))
                 {
-                    if ((Movep1d.CurrentCheckBox + P1CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p1d").GetComponent<AnimationScript>().isAnimated = true;
                     }
@@ -695,34 +695,34 @@ public class TouchCheck : MonoBehaviour {
         }
 
         //p2 shake animation captured birds
-        if (P2CurrentDiceVlue == 8)
+        if (P2CurrentDiceValue == 8)
         {
             foreach (String playgroup in p1Captured)
             {
                 if (playgroup.ToString().Equals("p2a"))
                 {
-                    if ((Movep2a.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2a").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2b"))
                 {
-                    if ((Movep2b.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2b").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2c"))
                 {
-                    if ((Movep2c.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2c").GetComponent<AnimationScript>().isAnimated = true;
                     }
                 }
                 else if (playgroup.ToString().Equals("p2d"))
                 {
-                    if ((Movep2d.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard)
+                    if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard)
                     {
                         GameObject.Find("p2d").GetComponent<AnimationScript>().isAnimated = true;
                     }
@@ -731,7 +731,7 @@ public class TouchCheck : MonoBehaviour {
         }
 
         //kill all animation when any player dice value is 0
-        if(P1CurrentDiceVlue == 0 || P2CurrentDiceVlue == 0){
+        if(P1CurrentDiceValue == 0 || P2CurrentDiceValue == 0){
             foreach (String playgroup in p1PlayListOnboard)
             {
                 GameObject.Find(playgroup).GetComponent<AnimationScript>().isAnimated = false;
@@ -779,9 +779,9 @@ public class TouchCheck : MonoBehaviour {
                 redcrossstatuschange = true;
             }
 
-            if (!p1firstmoveEligible && P1CurrentDiceVlue > 0)
+            if (!p1firstmoveEligible && P1CurrentDiceValue > 0)
             {
-                if (P1CurrentDiceVlue == PlayerSettings.initialMovevalue)
+                if (P1CurrentDiceValue == PlayerSettings.initialMovevalue)
                 {
                     p1firstmoveEligible = true;
                 }
@@ -792,9 +792,9 @@ public class TouchCheck : MonoBehaviour {
                 }
             }
 
-            if (!p2firstmoveEligible && P2CurrentDiceVlue > 0)
+            if (!p2firstmoveEligible && P2CurrentDiceValue > 0)
             {
-                if (P2CurrentDiceVlue == PlayerSettings.initialMovevalue)
+                if (P2CurrentDiceValue == PlayerSettings.initialMovevalue)
                 {
                     p2firstmoveEligible = true;
                 }
@@ -810,7 +810,7 @@ public class TouchCheck : MonoBehaviour {
             }
 
             //p1 game play happening
-            if (p1firstmoveEligible && P1CurrentDiceVlue > 0)
+            if (p1firstmoveEligible && P1CurrentDiceValue > 0)
             {
                 AcceptDiceClicks = false;
 
@@ -818,7 +818,7 @@ public class TouchCheck : MonoBehaviour {
                 int p2CapturedBirdCount = p2Captured.Count;
                 
                 
-                if(p2CapturedBirdCount > 0 && P1CurrentDiceVlue == 8 && p1BirdsOnBoard==0)
+                if(p2CapturedBirdCount > 0 && P1CurrentDiceValue == 8 && p1BirdsOnBoard==0)
                 {
                     shakePlayers("PlayerBirds", "captured");
 
@@ -829,7 +829,7 @@ public class TouchCheck : MonoBehaviour {
                             MoveBird(WhowDoImove);
                         }
                     }
-                }else if(p2CapturedBirdCount == 0 && P1CurrentDiceVlue <= 8 && p1BirdsOnBoard > 0)
+                }else if(p2CapturedBirdCount == 0 && P1CurrentDiceValue <= 8 && p1BirdsOnBoard > 0)
                 {
                     shakePlayers("PlayerBirds", "playboard");
 
@@ -840,7 +840,7 @@ public class TouchCheck : MonoBehaviour {
                             MoveBird(WhowDoImove);
                         }
                     }
-                }else if (p2CapturedBirdCount > 0 && P1CurrentDiceVlue < 8 && p1BirdsOnBoard > 0)
+                }else if (p2CapturedBirdCount > 0 && P1CurrentDiceValue < 8 && p1BirdsOnBoard > 0)
                 {
                     shakePlayers("PlayerBirds", "playboard");
                     if (!string.IsNullOrEmpty(WhowDoImove))
@@ -851,15 +851,15 @@ public class TouchCheck : MonoBehaviour {
                         }
                     }
                 }
-                else if (p2CapturedBirdCount > 0 && P1CurrentDiceVlue < 8 && p1BirdsOnBoard == 0)
+                else if (p2CapturedBirdCount > 0 && P1CurrentDiceValue < 8 && p1BirdsOnBoard == 0)
                 {
-                    P1CurrentDiceVlue = 0;
+                    P1CurrentDiceValue = 0;
                     dicevalueapplied = true;
 
                     resetDiceP1();
                     p2DiceClicked = true;
                 }
-                else if (p2CapturedBirdCount > 0 && P1CurrentDiceVlue <= 8 && p1BirdsOnBoard > 0)
+                else if (p2CapturedBirdCount > 0 && P1CurrentDiceValue <= 8 && p1BirdsOnBoard > 0)
                 {
                     shakePlayers("PlayerBirds", "playboard");
                     shakePlayers("PlayerBirds", "captured");
@@ -875,14 +875,14 @@ public class TouchCheck : MonoBehaviour {
 
 
             //p2 game play happening
-            if (p2firstmoveEligible && P2CurrentDiceVlue > 0)
+            if (p2firstmoveEligible && P2CurrentDiceValue > 0)
             {
                 AcceptDiceClicks = false;
                 //p2 shake animation boards birds
                 int p2BirdsOnBoard = p2PlayListOnboard.Count;
                 int p1CapturedBirdCount = p1Captured.Count;
 
-                if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue == 8 && p2BirdsOnBoard == 0)
+                if (p1CapturedBirdCount > 0 && P2CurrentDiceValue == 8 && p2BirdsOnBoard == 0)
                 {
                     shakePlayers("OpponentPlayer", "captured");
                     if (!string.IsNullOrEmpty(WhowDoImove))
@@ -890,11 +890,11 @@ public class TouchCheck : MonoBehaviour {
                         if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
                             MoveBird(WhowDoImove);
-                            P2CurrentDiceVlue = 0;
+                            P2CurrentDiceValue = 0;
                         }
                     }
                 }
-                else if (p1CapturedBirdCount == 0 && P2CurrentDiceVlue <= 8 && p2BirdsOnBoard > 0)
+                else if (p1CapturedBirdCount == 0 && P2CurrentDiceValue <= 8 && p2BirdsOnBoard > 0)
                 {
                     shakePlayers("OpponentPlayer", "playboard");
                     if (!string.IsNullOrEmpty(WhowDoImove))
@@ -906,7 +906,7 @@ public class TouchCheck : MonoBehaviour {
                         }
                     }
                 }
-                else if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue < 8 && p2BirdsOnBoard > 0)
+                else if (p1CapturedBirdCount > 0 && P2CurrentDiceValue < 8 && p2BirdsOnBoard > 0)
                 {
                     shakePlayers("OpponentPlayer", "playboard");
                     if (!string.IsNullOrEmpty(WhowDoImove))
@@ -917,13 +917,13 @@ public class TouchCheck : MonoBehaviour {
                             MoveBird(WhowDoImove);
                         }
                     }
-                }else if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue < 8 && p2BirdsOnBoard == 0)
+                }else if (p1CapturedBirdCount > 0 && P2CurrentDiceValue < 8 && p2BirdsOnBoard == 0)
                 {
-                    P2CurrentDiceVlue = 0;
+                    P2CurrentDiceValue = 0;
                     dicevalueapplied = true;//to prevent birds from captured dance move
                     resetDiceP2();
 
-                } else if (p1CapturedBirdCount > 0 && P2CurrentDiceVlue <= 8 && p2BirdsOnBoard > 0)
+                } else if (p1CapturedBirdCount > 0 && P2CurrentDiceValue <= 8 && p2BirdsOnBoard > 0)
                 {
                     shakePlayers("OpponentPlayer", "playboard");
                     shakePlayers("OpponentPlayer", "captured");
@@ -1037,7 +1037,7 @@ public class TouchCheck : MonoBehaviour {
 			}
 		}
 
-         if (p2firstmoveEligible && P2CurrentDiceVlue > 0)
+         if (p2firstmoveEligible && P2CurrentDiceValue > 0)
         {
             AcceptDiceClicks = false;
 			//move opponent bird..
@@ -1052,7 +1052,7 @@ public class TouchCheck : MonoBehaviour {
                             
                             //activating score card during double dice moves
                             
-                            if (((Movep2a.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard))
+                            if (((Movep2a.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard))
                             {
                                 p2aclicked = true;
                             }
@@ -1072,7 +1072,7 @@ public class TouchCheck : MonoBehaviour {
                             
                             //activating score card during double dice moves
                             
-                            if (((Movep2b.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard))
+                            if (((Movep2b.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard))
                             {
                                 p2bclicked = true;
                             }
@@ -1091,7 +1091,7 @@ public class TouchCheck : MonoBehaviour {
                             
                             //activating score card during double dice moves
                             
-                            if (((Movep2c.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard))
+                            if (((Movep2c.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard))
                             {
                                 p2cclicked = true;
                             }
@@ -1111,7 +1111,7 @@ public class TouchCheck : MonoBehaviour {
                             
                             //activating score card during double dice moves
                             
-                            if (((Movep2d.CurrentCheckBox + P2CurrentDiceVlue) <= finalTargetLargeboard))
+                            if (((Movep2d.CurrentCheckBox + P2CurrentDiceValue) <= finalTargetLargeboard))
                             {
                                 p2dclicked = true;
                             }
@@ -1183,12 +1183,12 @@ public class TouchCheck : MonoBehaviour {
 					GameOverScript();
 
 		        	try {
-						if(P2CurrentDiceVlue == 8 || birdcaptureRedice) {
+						if(P2CurrentDiceValue == 8 || birdcaptureRedice) {
 
                             isMovingb2 = false;
                             automoveObjectSelected = false;
                             p2DiceClicked = true;
-                            P2CurrentDiceVlue = 0;
+                            P2CurrentDiceValue = 0;
                             WhowDoImove = string.Empty;
                             AcceptClicks = true;
                             AcceptDiceClicks = true;
@@ -1208,7 +1208,7 @@ public class TouchCheck : MonoBehaviour {
 					} catch { }
 					isMovingb2 = false;
 
-                    P2CurrentDiceVlue = 0;
+                    P2CurrentDiceValue = 0;
 					WhowDoImove = string.Empty;
 					AcceptClicks = true;
 					AcceptDiceClicks = true;
@@ -1222,7 +1222,7 @@ public class TouchCheck : MonoBehaviour {
 
 
         //move the p1 bird
-        if (p1firstmoveEligible && P1CurrentDiceVlue > 0)
+        if (p1firstmoveEligible && P1CurrentDiceValue > 0)
 		{
 			AcceptDiceClicks = false;
 			
@@ -1348,10 +1348,10 @@ public class TouchCheck : MonoBehaviour {
 
 				
 					UpdateCapture("PlayerBirds", LastMovedPawn, Lastmovedpawnvalue);
-					if(P1CurrentDiceVlue == 8 || birdcaptureRedice) {
+					if(P1CurrentDiceValue == 8 || birdcaptureRedice) {
                         isMoving = false;
 
-						P1CurrentDiceVlue = 0;
+						P1CurrentDiceValue = 0;
 						p1DiceClicked = false;
 						AcceptDiceClicks= true;
 						AcceptClicks = true;
@@ -1361,7 +1361,7 @@ public class TouchCheck : MonoBehaviour {
 						GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = true;
 					} else {
 						//released movable item
-						P1CurrentDiceVlue = 0;
+						P1CurrentDiceValue = 0;
 					isMoving= false;
 					WhowDoImove = string.Empty;
 					AcceptClicks = true;
@@ -1383,7 +1383,7 @@ public class TouchCheck : MonoBehaviour {
 				
 
                     
-		    		P1CurrentDiceVlue = 0;
+		    		P1CurrentDiceValue = 0;
 					isMoving= false;
 					WhowDoImove = string.Empty;
 					AcceptClicks = true;
@@ -1461,7 +1461,7 @@ public class TouchCheck : MonoBehaviour {
     {
         if (!dicevalueapplied)
         {
-            if (P2CurrentDiceVlue == 8)
+            if (P2CurrentDiceValue == 8)
             {
                 #region released the captured item
                 if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
@@ -1477,24 +1477,24 @@ public class TouchCheck : MonoBehaviour {
             }
             if (!p2InnerGridEligible)
             {
-                if ((Movep2a.CurrentCheckBox + P2CurrentDiceVlue) > 23)
+                if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) > 23)
                 {
-                    Movep2a.CurrentCheckBox = diffCalculator(Movep2a.CurrentCheckBox, P2CurrentDiceVlue);
+                    Movep2a.CurrentCheckBox = diffCalculator(Movep2a.CurrentCheckBox, P2CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep2a.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep2a.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2a.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2a.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep2a.CurrentCheckBox + P2CurrentDiceVlue) > 48)
+                if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) > 48)
                 {
-                    if (P2CurrentDiceVlue == 8 && p1Captured.Count>0)
+                    if (P2CurrentDiceValue == 8 && p1Captured.Count>0)
                     {
                         shakePlayers("OpponentPlayer", "captured");
                     }
@@ -1506,7 +1506,7 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep2a.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2a.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2a.CurrentCheckBox;
                 }
@@ -1514,10 +1514,10 @@ public class TouchCheck : MonoBehaviour {
 
             if (masterCountB == 0)
             {
-                masterCountB = P2CurrentDiceVlue;
+                masterCountB = P2CurrentDiceValue;
                 if (PlayerSettings.initialMovevalue == 0)
                 {
-                    Movep2a.CurrentCheckBox = P2CurrentDiceVlue;
+                    Movep2a.CurrentCheckBox = P2CurrentDiceValue;
                     newtargetValue = Movep2a.CurrentCheckBox;
                 }
                 else
@@ -1564,7 +1564,7 @@ public class TouchCheck : MonoBehaviour {
 
             if (!p2InnerGridEligible)
             {
-                if (P2CurrentDiceVlue == 8)
+                if (P2CurrentDiceValue == 8)
                 {
                     #region released the captured item
                     if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
@@ -1579,24 +1579,24 @@ public class TouchCheck : MonoBehaviour {
                     #endregion
                 }
 
-                if ((Movep2b.CurrentCheckBox + P2CurrentDiceVlue) > 23)
+                if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) > 23)
                 {
-                    Movep2b.CurrentCheckBox = diffCalculator(Movep2b.CurrentCheckBox, P2CurrentDiceVlue);
+                    Movep2b.CurrentCheckBox = diffCalculator(Movep2b.CurrentCheckBox, P2CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep2b.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep2b.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2b.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2b.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep2b.CurrentCheckBox + P2CurrentDiceVlue) > 48)
+                if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) > 48)
                 {
-                    if (P2CurrentDiceVlue == 8 && p1Captured.Count > 0)
+                    if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
                         shakePlayers("OpponentPlayer", "captured");
                     }
@@ -1608,7 +1608,7 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep2b.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2b.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2b.CurrentCheckBox;
                 }
@@ -1616,10 +1616,10 @@ public class TouchCheck : MonoBehaviour {
 
             if (masterCountB == 0)
             {
-                masterCountB = P2CurrentDiceVlue;
+                masterCountB = P2CurrentDiceValue;
                 if (PlayerSettings.initialMovevalue == 0)
                 {
-                    Movep2b.CurrentCheckBox = P2CurrentDiceVlue;
+                    Movep2b.CurrentCheckBox = P2CurrentDiceValue;
                     newtargetValue = Movep2b.CurrentCheckBox;
                 }
                 else
@@ -1668,7 +1668,7 @@ public class TouchCheck : MonoBehaviour {
             {
                 #region released the captured item
 
-                if (P2CurrentDiceVlue == 8)
+                if (P2CurrentDiceValue == 8)
                 {
                     if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                     {
@@ -1683,24 +1683,24 @@ public class TouchCheck : MonoBehaviour {
 
                 #endregion
 
-                if ((Movep2c.CurrentCheckBox + P2CurrentDiceVlue) > 23)
+                if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) > 23)
                 {
-                    Movep2c.CurrentCheckBox = diffCalculator(Movep2c.CurrentCheckBox, P2CurrentDiceVlue);
+                    Movep2c.CurrentCheckBox = diffCalculator(Movep2c.CurrentCheckBox, P2CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep2c.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep2c.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2c.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2c.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep2c.CurrentCheckBox + P2CurrentDiceVlue) > 48)
+                if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) > 48)
                 {
-                    if (P2CurrentDiceVlue == 8 && p1Captured.Count > 0)
+                    if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
                         shakePlayers("OpponentPlayer", "captured");
                     }
@@ -1712,7 +1712,7 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep2c.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2c.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2c.CurrentCheckBox;
                 }
@@ -1720,10 +1720,10 @@ public class TouchCheck : MonoBehaviour {
 
             if (masterCountB == 0)
             {
-                masterCountB = P2CurrentDiceVlue;
+                masterCountB = P2CurrentDiceValue;
                 if (PlayerSettings.initialMovevalue == 0)
                 {
-                    Movep2c.CurrentCheckBox = P2CurrentDiceVlue;
+                    Movep2c.CurrentCheckBox = P2CurrentDiceValue;
                     newtargetValue = Movep2c.CurrentCheckBox;
                 }
                 else
@@ -1770,7 +1770,7 @@ public class TouchCheck : MonoBehaviour {
 
             if (!p2InnerGridEligible)
             {
-                if (P2CurrentDiceVlue == 8)
+                if (P2CurrentDiceValue == 8)
                 {
                     #region released the captured item
                     if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
@@ -1785,24 +1785,24 @@ public class TouchCheck : MonoBehaviour {
                 }
                 #endregion
 
-                if ((Movep2d.CurrentCheckBox + P2CurrentDiceVlue) > 23)
+                if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) > 23)
                 {
-                    Movep2d.CurrentCheckBox = diffCalculator(Movep2d.CurrentCheckBox, P2CurrentDiceVlue);
+                    Movep2d.CurrentCheckBox = diffCalculator(Movep2d.CurrentCheckBox, P2CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep2d.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep2d.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2d.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2d.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep2d.CurrentCheckBox + P2CurrentDiceVlue) > 48)
+                if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) > 48)
                 {
-                    if (P2CurrentDiceVlue == 8 && p1Captured.Count > 0)
+                    if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
                         shakePlayers("OpponentPlayer", "captured");
                     }
@@ -1814,7 +1814,7 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep2d.CurrentCheckBox += P2CurrentDiceVlue;
+                    Movep2d.CurrentCheckBox += P2CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep2d.CurrentCheckBox;
                 }
@@ -1822,10 +1822,10 @@ public class TouchCheck : MonoBehaviour {
 
             if (masterCountB == 0)
             {
-                masterCountB = P2CurrentDiceVlue;
+                masterCountB = P2CurrentDiceValue;
                 if (PlayerSettings.initialMovevalue == 0)
                 {
-                    Movep2d.CurrentCheckBox = P2CurrentDiceVlue;
+                    Movep2d.CurrentCheckBox = P2CurrentDiceValue;
                     newtargetValue = Movep2d.CurrentCheckBox;
                 }
                 else
@@ -1959,7 +1959,7 @@ public class TouchCheck : MonoBehaviour {
 
         if (!dicevalueapplied)
         {
-            if (P1CurrentDiceVlue == 8)
+            if (P1CurrentDiceValue == 8)
             {
                 #region released the captured item
                 if (p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
@@ -1975,22 +1975,22 @@ public class TouchCheck : MonoBehaviour {
             }
             if (!p1InnerGridEligible)
             {
-                if ((Movep1a.CurrentCheckBox + P1CurrentDiceVlue) > 23)
+                if ((Movep1a.CurrentCheckBox + P1CurrentDiceValue) > 23)
                 {
-                    Movep1a.CurrentCheckBox = diffCalculator(Movep1a.CurrentCheckBox, P1CurrentDiceVlue);
+                    Movep1a.CurrentCheckBox = diffCalculator(Movep1a.CurrentCheckBox, P1CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep1a.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep1a.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1a.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1a.CurrentCheckBox;
                 }
             }
             else {
-				if((Movep1a.CurrentCheckBox+P1CurrentDiceVlue)>48) {
-                    if (P1CurrentDiceVlue == 8 && p2Captured.Count>0)
+				if((Movep1a.CurrentCheckBox+P1CurrentDiceValue)>48) {
+                    if (P1CurrentDiceValue == 8 && p2Captured.Count>0)
                     {
                         shakePlayers("PlayerBirds", "captured");
                     }
@@ -2000,17 +2000,17 @@ public class TouchCheck : MonoBehaviour {
                     }
                     newtargetValue = Movep1a.CurrentCheckBox;
                 } else {
-					Movep1a.CurrentCheckBox += P1CurrentDiceVlue;
+					Movep1a.CurrentCheckBox += P1CurrentDiceValue;
 					dicevalueapplied = true;
 					newtargetValue = Movep1a.CurrentCheckBox;
 				}
 			} 
 
 			if (masterCountA == 0) {
-				masterCountA = P1CurrentDiceVlue;
+				masterCountA = P1CurrentDiceValue;
 
 				if (PlayerSettings.initialMovevalue == 0) {
-					Movep1a.CurrentCheckBox = P1CurrentDiceVlue;
+					Movep1a.CurrentCheckBox = P1CurrentDiceValue;
 					newtargetValue= Movep1a.CurrentCheckBox;
 				} else {
 					Movep1a.CurrentCheckBox = 0;
@@ -2049,7 +2049,7 @@ public class TouchCheck : MonoBehaviour {
 	void p1bMove(){
 
 		if (!dicevalueapplied) {
-			if (P1CurrentDiceVlue == 8) {
+			if (P1CurrentDiceValue == 8) {
                 #region released the captured item
                 if (p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                 {
@@ -2064,25 +2064,25 @@ public class TouchCheck : MonoBehaviour {
             }
             if (!p1InnerGridEligible)
             {
-                if ((Movep1b.CurrentCheckBox + P1CurrentDiceVlue) > 23)
+                if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) > 23)
                 {
 
-                    Movep1b.CurrentCheckBox = diffCalculator(Movep1b.CurrentCheckBox, P1CurrentDiceVlue);
+                    Movep1b.CurrentCheckBox = diffCalculator(Movep1b.CurrentCheckBox, P1CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep1b.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep1b.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1b.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1b.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep1b.CurrentCheckBox + P1CurrentDiceVlue) > 48)
+                if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) > 48)
                 {
-                    if (P1CurrentDiceVlue == 8 && p2Captured.Count > 0)
+                    if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
                         shakePlayers("PlayerBirds", "captured");
                     }
@@ -2094,16 +2094,16 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep1b.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1b.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1b.CurrentCheckBox;
                 }
             }
 
 			if (masterCountA == 0) {
-				masterCountA = P1CurrentDiceVlue;
+				masterCountA = P1CurrentDiceValue;
 				if (PlayerSettings.initialMovevalue == 0) {
-					Movep1b.CurrentCheckBox = P1CurrentDiceVlue;
+					Movep1b.CurrentCheckBox = P1CurrentDiceValue;
 					newtargetValue = Movep1b.CurrentCheckBox;
 				} else {
 					Movep1b.CurrentCheckBox = 0;
@@ -2144,7 +2144,7 @@ public class TouchCheck : MonoBehaviour {
 	void p1cMove(){
 
 		if (!dicevalueapplied) {
-			if (P1CurrentDiceVlue == 8) {
+			if (P1CurrentDiceValue == 8) {
                 #region released the captured item
                 if (p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                 {
@@ -2159,24 +2159,24 @@ public class TouchCheck : MonoBehaviour {
             }
             if (!p1InnerGridEligible)
             {
-                if ((Movep1c.CurrentCheckBox + P1CurrentDiceVlue) > 23)
+                if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) > 23)
                 {
-                    Movep1c.CurrentCheckBox = diffCalculator(Movep1c.CurrentCheckBox, P1CurrentDiceVlue);
+                    Movep1c.CurrentCheckBox = diffCalculator(Movep1c.CurrentCheckBox, P1CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep1c.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep1c.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1c.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1c.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep1c.CurrentCheckBox + P1CurrentDiceVlue) > 48)
+                if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) > 48)
                 {
-                    if (P1CurrentDiceVlue == 8 && p2Captured.Count > 0)
+                    if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
                         shakePlayers("PlayerBirds", "captured");
                     }
@@ -2188,16 +2188,16 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep1c.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1c.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1c.CurrentCheckBox;
                 }
             }
 
             if (masterCountA == 0) {
-				masterCountA = P1CurrentDiceVlue;
+				masterCountA = P1CurrentDiceValue;
 				if (PlayerSettings.initialMovevalue == 0) {
-					Movep1c.CurrentCheckBox = P1CurrentDiceVlue;
+					Movep1c.CurrentCheckBox = P1CurrentDiceValue;
 					newtargetValue = Movep1c.CurrentCheckBox;
 				} else {
 					Movep1c.CurrentCheckBox = 0;
@@ -2235,7 +2235,7 @@ public class TouchCheck : MonoBehaviour {
 	void p1dMove(){
 
 		if (!dicevalueapplied) {
-			if (P1CurrentDiceVlue == 8) {
+			if (P1CurrentDiceValue == 8) {
                 #region released the captured item
                 if (p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                 {
@@ -2250,24 +2250,24 @@ public class TouchCheck : MonoBehaviour {
             }
             if (!p1InnerGridEligible)
             {
-                if ((Movep1d.CurrentCheckBox + P1CurrentDiceVlue) > 23)
+                if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) > 23)
                 {
-                    Movep1d.CurrentCheckBox = diffCalculator(Movep1d.CurrentCheckBox, P1CurrentDiceVlue);
+                    Movep1d.CurrentCheckBox = diffCalculator(Movep1d.CurrentCheckBox, P1CurrentDiceValue);
                     dicevalueapplied = true;
                     newtargetValue = Movep1d.CurrentCheckBox;
                 }
                 else
                 {
-                    Movep1d.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1d.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1d.CurrentCheckBox;
                 }
             }
             else
             {
-                if ((Movep1d.CurrentCheckBox + P1CurrentDiceVlue) > 48)
+                if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) > 48)
                 {
-                    if (P1CurrentDiceVlue == 8 && p2Captured.Count > 0)
+                    if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
                         shakePlayers("PlayerBirds", "captured");
                     }
@@ -2279,16 +2279,16 @@ public class TouchCheck : MonoBehaviour {
                 }
                 else
                 {
-                    Movep1d.CurrentCheckBox += P1CurrentDiceVlue;
+                    Movep1d.CurrentCheckBox += P1CurrentDiceValue;
                     dicevalueapplied = true;
                     newtargetValue = Movep1d.CurrentCheckBox;
                 }
             }
 
             if (masterCountA == 0) {
-				masterCountA = P1CurrentDiceVlue;
+				masterCountA = P1CurrentDiceValue;
 				if (PlayerSettings.initialMovevalue == 0) {
-					Movep1d.CurrentCheckBox = P1CurrentDiceVlue;
+					Movep1d.CurrentCheckBox = P1CurrentDiceValue;
 				} else {
 					Movep1d.CurrentCheckBox = 0;
 				}

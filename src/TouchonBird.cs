@@ -38,16 +38,16 @@ public class TouchonBird : MonoBehaviour {
 				} else {
 				
 					//if we are accpting clicks and dont accept dice clicks
-					if (TouchCheck.AcceptClicks == true && TouchCheck.AcceptDiceClicks == false && TouchCheck.P1CurrentDiceVlue > 0) {
+					if (TouchCheck.AcceptClicks == true && TouchCheck.AcceptDiceClicks == false && TouchCheck.P1CurrentDiceValue > 0) {
 						// After a non-8 throw with no pawns on the board, tapping a pawn in
 						// p2Captured passes the turn and throws for P2. The name match ignores
 						// case.
-						if (TouchCheck.P1CurrentDiceVlue != 8 && TouchCheck.p1PlayListOnboard.Count == 0) {
+						if (TouchCheck.P1CurrentDiceValue != 8 && TouchCheck.p1PlayListOnboard.Count == 0) {
 						//if the touched pawn is among the captured ones, the turn passes to P2
 						if(TouchCheck.p2Captured.Exists(x => string.Equals(x, GameObjectName, System.StringComparison.OrdinalIgnoreCase))){
 							TouchCheck.AcceptClicks = false;
 							TouchCheck.AcceptDiceClicks = true;
-							TouchCheck.P1CurrentDiceVlue = 0;
+							TouchCheck.P1CurrentDiceValue = 0;
 							TouchCheck.p2DiceClicked = true;
 						}else{
 							//we verify the name of the object clicked and store it in a variable
@@ -58,12 +58,12 @@ public class TouchonBird : MonoBehaviour {
 					}
 					//if we are accpting clicks and dont accept dice clicks and its players pawn
 					if (PlayerSettings.DevicePawnMoveAuto == false) {
-						if (TouchCheck.AcceptClicks == true && TouchCheck.AcceptDiceClicks == false && TouchCheck.P2CurrentDiceVlue > 0) {
+						if (TouchCheck.AcceptClicks == true && TouchCheck.AcceptDiceClicks == false && TouchCheck.P2CurrentDiceValue > 0) {
 
-							if (TouchCheck.P2CurrentDiceVlue != 8 && TouchCheck.p2PlayListOnboard.Count == 0 && TouchCheck.p1Captured.Exists (x => string.Equals (x, GameObjectName, System.StringComparison.OrdinalIgnoreCase))) {
+							if (TouchCheck.P2CurrentDiceValue != 8 && TouchCheck.p2PlayListOnboard.Count == 0 && TouchCheck.p1Captured.Exists (x => string.Equals (x, GameObjectName, System.StringComparison.OrdinalIgnoreCase))) {
 								TouchCheck.AcceptClicks = false;
 								TouchCheck.AcceptDiceClicks = true;
-								TouchCheck.P2CurrentDiceVlue = 0;
+								TouchCheck.P2CurrentDiceValue = 0;
 								TouchCheck.p1DiceClicked = true;
 							} else {
 								//we verify the name of the object clicked and store it in a variable

@@ -157,7 +157,7 @@ namespace Tests
             game.Until(() => TouchCheck.AcceptDiceClicks && game.Obj("p1Dice").GetComponent<UnityEngine.Renderer>().enabled);
             game.Throw(8);
             game.Do("tap p1a");
-            game.Until(() => TouchCheck.AcceptDiceClicks && TouchCheck.P1CurrentDiceVlue == 0);
+            game.Until(() => TouchCheck.AcceptDiceClicks && TouchCheck.P1CurrentDiceValue == 0);
             return game;
         }
     }

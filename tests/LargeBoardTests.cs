@@ -8,7 +8,7 @@ namespace Tests
 {
     public class LargeBoardTests
     {
-        static bool P1DiceReady(Game game) => TouchCheck.AcceptDiceClicks && !TouchCheck.p1DiceClicked && TouchCheck.P1CurrentDiceVlue == 0 && game.Get<Renderer>("p1Dice").enabled;
+        static bool P1DiceReady(Game game) => TouchCheck.AcceptDiceClicks && !TouchCheck.p1DiceClicked && TouchCheck.P1CurrentDiceValue == 0 && game.Get<Renderer>("p1Dice").enabled;
 
         [Fact]
         public void AGameAgainstTheDeviceIsPlayedToTheGameOverPanel()
@@ -16,14 +16,14 @@ namespace Tests
             var game = new Game(seed: 6);
             game.Do("prefs TotalChips 1000", "click btnStart");
             Assert.Equal("LargeBoard", game.Scene);
-            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceVlue > 0 || TouchCheck.p2firstmoveEligible, 2), "the device throws first by itself");
+            Assert.True(game.Until(() => TouchCheck.P2CurrentDiceValue > 0 || TouchCheck.p2firstmoveEligible, 2), "the device throws first by itself");
 
             var throws = new List<int>();
             while (!TouchCheck.p1firstmoveEligible)
             {
                 Assert.True(game.Until(() => P1DiceReady(game)));
                 game.Do("tap p1Dice", "frames 30");
-                int thrown = TouchCheck.P1CurrentDiceVlue;
+                int thrown = TouchCheck.P1CurrentDiceValue;
                 throws.Add(thrown);
                 Assert.Equal(new Dictionary<int, string> { [1] = "one", [2] = "two", [3] = "three", [4] = "four", [8] = "eight" }[thrown], game.Get<SpriteRenderer>("p1Dice").sprite.name);
                 game.Do("wait 0.2");
@@ -49,7 +49,7 @@ namespace Tests
             for (int step = 0; step < 5000 && !TouchCheck.p1Won && !TouchCheck.p2Won; step++)
             {
                 if (P1DiceReady(game)) game.Do("tap p1Dice", "wait 0.6");
-                else if (TouchCheck.P1CurrentDiceVlue > 0)
+                else if (TouchCheck.P1CurrentDiceValue > 0)
                 {
                     var mine = TouchCheck.p1PlayListOnboard.Concat(TouchCheck.p2Captured).ToList();
                     game.Do("tap " + mine[step % mine.Count], "wait 0.3");
@@ -74,7 +74,7 @@ namespace Tests
         {
             game.Throw(value);
             game.Do("tap " + pawn);
-            game.Until(() => TouchCheck.P1CurrentDiceVlue == 0 && TouchCheck.AcceptDiceClicks, 10);
+            game.Until(() => TouchCheck.P1CurrentDiceValue == 0 && TouchCheck.AcceptDiceClicks, 10);
             game.Do("frames 1");
         }
 
@@ -104,7 +104,7 @@ namespace Tests
             }
             Assert.True(seen.Count > 5, "the pawn shakes");
             game.Do("tap p1a");
-            game.Until(() => TouchCheck.P1CurrentDiceVlue == 0, 10);
+            game.Until(() => TouchCheck.P1CurrentDiceValue == 0, 10);
             game.Do("frames 2");
             Assert.True(game.Obj("p1b").transform.rotation == Quaternion.identity);
             Assert.True(rest == game.Obj("p1b").transform.position);

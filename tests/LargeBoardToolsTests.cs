@@ -58,7 +58,7 @@ namespace Tests
             for (int i = 0; i < 100; i++)
             {
                 UnityEngine.Engine.Run(() => game.Get<Button>("btnDice").Press());
-                int value = TouchCheck.P1CurrentDiceVlue;
+                int value = TouchCheck.P1CurrentDiceValue;
                 Assert.Equal(faces[value], game.Get<SpriteRenderer>("DiceScript").sprite.name);
                 seen.Add(value);
             }
