@@ -51,7 +51,7 @@ public class MenuCtrl : MonoBehaviour {
         TouchCheck.showplayerpath = false;
         TouchCheck.restartgame = false;
         TouchCheck.exitgame = false;
-        TouchCheck.WhowDoImove = string.Empty;
+        TouchCheck.WhoDoIMove = string.Empty;
 
 
         // The lists are cleared in place, so any code holding a reference to one sees it empty.

@@ -21,7 +21,7 @@ public class P1DiceMove : MonoBehaviour
     public Sprite eight;
     public Sprite spinimage;
     private SpriteRenderer sr;
-    int nweVal;
+    int faceIndex;
     int ActualValue;
     public AudioClip p1Turncompleted;
     bool CR_running = true;
@@ -113,7 +113,7 @@ public class P1DiceMove : MonoBehaviour
             TouchCheck.p1DiceClicked = false;
             TouchCheck.AcceptDiceClicks = true;
             TouchCheck.AcceptClicks = true;
-            TouchCheck.WhowDoImove = "";
+            TouchCheck.WhoDoIMove = "";
             GameObject.Find("p2Dice").GetComponent<Renderer>().enabled = true;
             GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = false;
             TouchCheck.p2DiceClicked = true;
@@ -130,7 +130,7 @@ public class P1DiceMove : MonoBehaviour
                 {
                     foreach (string s in TouchCheck.p1PlayListOnboard)
                     {
-                        TouchCheck.WhowDoImove = s;
+                        TouchCheck.WhoDoIMove = s;
                     }
                 }
             }
@@ -146,38 +146,38 @@ public class P1DiceMove : MonoBehaviour
     public void GetRandomNumber()
     {
         StartCoroutine(diceMoveOff());
-        nweVal = UnityEngine.Random.Range(0, 5);
+        faceIndex = UnityEngine.Random.Range(0, 5);
         //to make the player login
         if (playerdice > 3 && !TouchCheck.p1firstmoveEligible)
         {
-            nweVal = 4;
+            faceIndex = 4;
         }
-        if (nweVal > 4)
+        if (faceIndex > 4)
         {
-            nweVal = 0;
+            faceIndex = 0;
             ActualValue = 0;
         }
-        if (nweVal == 0)
+        if (faceIndex == 0)
         {
             sr.sprite = one;
             ActualValue = 1;
         }
-        else if (nweVal == 1)
+        else if (faceIndex == 1)
         {
             sr.sprite = two;
             ActualValue = 2;
         }
-        else if (nweVal == 2)
+        else if (faceIndex == 2)
         {
             sr.sprite = three;
             ActualValue = 3;
         }
-        else if (nweVal == 3)
+        else if (faceIndex == 3)
         {
             sr.sprite = four;
             ActualValue = 4;
         }
-        else if (nweVal == 4)
+        else if (faceIndex == 4)
         {
             sr.sprite = eight;
             ActualValue = 8;

@@ -17,7 +17,7 @@ public class P2DiceMove : MonoBehaviour
     public Sprite peight;
     public Sprite pspinimage;
     private SpriteRenderer psr;
-    int nweVal;
+    int faceIndex;
     int ActualValue;
     int opponentDiceClick;
     bool CR_running = true;
@@ -100,42 +100,42 @@ public class P2DiceMove : MonoBehaviour
     public void GetRandomNumber()
     {
         StartCoroutine(diceMoveOff());
-        nweVal = UnityEngine.Random.Range(0, 5);
+        faceIndex = UnityEngine.Random.Range(0, 5);
         //to make the player login
         if (playerdice > 3 && !TouchCheck.p1firstmoveEligible)
         {
-            nweVal = 4;
+            faceIndex = 4;
         }
-        if (nweVal > 4)
+        if (faceIndex > 4)
         {
-            nweVal = 0;
+            faceIndex = 0;
             ActualValue = 0;
         }
-        if (nweVal == 0)
+        if (faceIndex == 0)
         {
             psr.sprite = pone;
             ActualValue = 1;
 
         }
-        else if (nweVal == 1)
+        else if (faceIndex == 1)
         {
             psr.sprite = ptwo;
             ActualValue = 2;
 
         }
-        else if (nweVal == 2)
+        else if (faceIndex == 2)
         {
             psr.sprite = pthree;
             ActualValue = 3;
 
         }
-        else if (nweVal == 3)
+        else if (faceIndex == 3)
         {
             psr.sprite = pfour;
             ActualValue = 4;
 
         }
-        else if (nweVal == 4)
+        else if (faceIndex == 4)
         {
             psr.sprite = peight;
             ActualValue = 8;
@@ -164,7 +164,7 @@ public class P2DiceMove : MonoBehaviour
                 resultplayer = TouchCheck.p1Captured[resultindexIncapture];
                 TouchCheck.p1Captured.Remove(resultplayer);
                 TouchCheck.p2PlayListOnboard.Add(resultplayer);
-                TouchCheck.WhowDoImove = resultplayer;
+                TouchCheck.WhoDoIMove = resultplayer;
                 TouchCheck.automoveObjectSelected = true;
             }
             else
@@ -172,7 +172,7 @@ public class P2DiceMove : MonoBehaviour
 
                 resultindex = UnityEngine.Random.Range(0, p2OnboardCount);
                 resultplayer = TouchCheck.p2PlayListOnboard[resultindex];
-                TouchCheck.WhowDoImove = resultplayer;
+                TouchCheck.WhoDoIMove = resultplayer;
                 TouchCheck.automoveObjectSelected = true;
             }
         }
@@ -183,7 +183,7 @@ public class P2DiceMove : MonoBehaviour
             TouchCheck.p2DiceClicked = false;
             TouchCheck.AcceptDiceClicks = true;
             TouchCheck.AcceptClicks = true;
-            TouchCheck.WhowDoImove = "";
+            TouchCheck.WhoDoIMove = "";
             GameObject.Find("p2Dice").GetComponent<Renderer>().enabled = false;
             GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = true;
             //skip
@@ -194,7 +194,7 @@ public class P2DiceMove : MonoBehaviour
             // The integer Range excludes its upper bound, so the index stays inside the list.
             resultindex = UnityEngine.Random.Range(0, p2OnboardCount);
             resultplayer = TouchCheck.p2PlayListOnboard[resultindex];
-            TouchCheck.WhowDoImove = resultplayer;
+            TouchCheck.WhoDoIMove = resultplayer;
             TouchCheck.automoveObjectSelected = true;
         }
     }

@@ -47,12 +47,12 @@ public class SmallboardManagement : MonoBehaviour
    Dictionary<string, object> DicBetUpdate = new Dictionary<string, object>();
 
    public static string PotValue = "0";
-   private int nweVal;
+   private int faceIndex;
    public static bool dicesoundplayed = false;
    private bool CR_running = true;
    public float timeout = 8.0f;
     private int diceClickcount = 0;
-    public static string CrownJustAded = string.Empty;
+    public static string CrownJustAdded = string.Empty;
     public static string betsize;
     private bool BetCharged = false;
     string ROOMKEY = string.Empty;
@@ -62,21 +62,21 @@ public class SmallboardManagement : MonoBehaviour
     public static DatabaseReference MyDatabasereference;
     int verifyActive = 0;
     public static bool ShakeObjects = false;
-    string shakeplaerplace;
+    string shakeplayerplace;
     public Sprite spone;
     public Sprite sptwo;
     public Sprite spthree;
     public Sprite spfour;
     public Sprite speight;
     public Sprite sptaphere;
-    int oponentAdice;
-    int oponentBdice;
+    int opponentAdice;
+    int opponentBdice;
     // movement variables
     public static bool Afirstmvoeeligible = false;
     public static bool Bfirstmoveeligible = false;
     public static int nodiceLimit = 6;
-    int oponentAdiceCount = 0;
-    int oponentBdiceCount = 0;
+    int opponentAdiceCount = 0;
+    int opponentBdiceCount = 0;
     public Timeline timeline;
     public Fireplace fireplace;
     string opponentthere;
@@ -228,8 +228,8 @@ public class SmallboardManagement : MonoBehaviour
     Afirstmvoeeligible = false;
     Bfirstmoveeligible = false;
     nodiceLimit = 6;
-    oponentAdiceCount = 0;
-    oponentBdiceCount = 0;
+    opponentAdiceCount = 0;
+    opponentBdiceCount = 0;
     timeout = 8.0f;
     dependencyStatus = Firebase.DependencyStatus.UnavailableOther;
      b1a = -1;
@@ -359,7 +359,7 @@ public class SmallboardManagement : MonoBehaviour
         StartListener();
     }
     // Stop Listener function
-    protected void StopListner()
+    protected void StopListener()
     {
         try
         {
@@ -1146,7 +1146,7 @@ public class SmallboardManagement : MonoBehaviour
                     PlayerPrefs.Save();
                 }
             }
-                StopListner();
+                StopListener();
                 SceneManager.LoadScene("GameOver");
 
         }
@@ -1166,7 +1166,7 @@ public class SmallboardManagement : MonoBehaviour
                                                 MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(WinnerCurrentChips.ToString());
                                                  PlayerPrefs.SetString("TotalChips", WinnerCurrentChips.ToString());
                                                  PlayerPrefs.SetString("winnermessage", "Congratulations, You've Won the Game!");
-                                                StopListner();
+                                                StopListener();
                                                 SceneManager.LoadScene("GameOver");
 
                                         }
@@ -1177,7 +1177,7 @@ public class SmallboardManagement : MonoBehaviour
                                         {
                                                  StopHourglass();
                                                  PlayerPrefs.SetString("winnermessage", "You Lost the Game..");
-                                                 StopListner();
+                                                 StopListener();
                                                  SceneManager.LoadScene("GameOver");
                                         }
                                   }
@@ -1241,19 +1241,19 @@ public class SmallboardManagement : MonoBehaviour
         // verfy pawns and choices
         try
         {
-            oponentAdiceCount = Convert.ToInt32(snapshot.Child("nodicea").Value.ToString());
+            opponentAdiceCount = Convert.ToInt32(snapshot.Child("nodicea").Value.ToString());
         }
         catch
         {
-            oponentAdiceCount = 0;
+            opponentAdiceCount = 0;
         }
         try
         {
-            oponentBdiceCount = Convert.ToInt32(snapshot.Child("nodiceb").Value.ToString());
+            opponentBdiceCount = Convert.ToInt32(snapshot.Child("nodiceb").Value.ToString());
         }
         catch
         {
-            oponentBdiceCount = 0;
+            opponentBdiceCount = 0;
         }
         if (firstVisibleb1==false)
         {
@@ -1328,7 +1328,7 @@ public class SmallboardManagement : MonoBehaviour
         if (stoplisten)
         {
             stoplisten = false;
-            StopListner();
+            StopListener();
         }
         if(timeline.slider.value>=0.99f || changeTurn)
         {
@@ -1410,15 +1410,15 @@ public class SmallboardManagement : MonoBehaviour
             {
                 ActualValue = 0;
                 TempActualValue = 0;
-                if (oponentAdice <= 0)
+                if (opponentAdice <= 0)
                 {
                     if (!PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
                     {
-                        oponentAdiceCount = oponentAdiceCount + 1;
+                        opponentAdiceCount = opponentAdiceCount + 1;
                         MyDatabasereference.Child("smallboardrooms").
                           Child(PlayerPrefs.GetString("roomkey").ToString()).
                           Child("nodicea").
-                          SetValueAsync(oponentAdiceCount);
+                          SetValueAsync(opponentAdiceCount);
                     }
                        
                 }
@@ -1433,7 +1433,7 @@ public class SmallboardManagement : MonoBehaviour
                               Child(PlayerPrefs.GetString("roomkey").ToString()).
                               UpdateChildrenAsync(DicChangeDice);
                 // check max nodice turn is this player  ?
-            if (oponentAdiceCount >= nodiceLimit)
+            if (opponentAdiceCount >= nodiceLimit)
             {
                 MyDatabasereference.Child("smallboardrooms").
                 Child(PlayerPrefs.GetString("roomkey").ToString()).
@@ -1476,15 +1476,15 @@ public class SmallboardManagement : MonoBehaviour
                 {
                     ActualValue = 0;
                     TempActualValue = 0;
-                    if (oponentBdice <= 0)
+                    if (opponentBdice <= 0)
                     {
                         if (!PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
                         {
-                            oponentBdiceCount = oponentBdiceCount + 1;
+                            opponentBdiceCount = opponentBdiceCount + 1;
                             MyDatabasereference.Child("smallboardrooms").
                               Child(PlayerPrefs.GetString("roomkey").ToString()).
                               Child("nodiceb").
-                              SetValueAsync(oponentBdiceCount);
+                              SetValueAsync(opponentBdiceCount);
                         }
 
                     }
@@ -1500,7 +1500,7 @@ public class SmallboardManagement : MonoBehaviour
                                   UpdateChildrenAsync(DicChangeDice);
 
                 // check max nodice turn is this player  ?
-                if (oponentBdiceCount >= nodiceLimit)
+                if (opponentBdiceCount >= nodiceLimit)
                 {
                     MyDatabasereference.Child("smallboardrooms").
                     Child(PlayerPrefs.GetString("roomkey").ToString()).
@@ -1622,7 +1622,7 @@ public class SmallboardManagement : MonoBehaviour
                     DiceBoximage(snapshot.Child("Players").Child("PlayerA").Child("dicevalue").Value.ToString(), p3dice);
                     try
                     {
-                        oponentAdice = Convert.ToInt32(snapshot.Child("Players").Child("PlayerA").Child("dicevalue").Value.ToString());
+                        opponentAdice = Convert.ToInt32(snapshot.Child("Players").Child("PlayerA").Child("dicevalue").Value.ToString());
                     }
                     catch
                     {
@@ -1727,7 +1727,7 @@ public class SmallboardManagement : MonoBehaviour
                     DiceBoximage(snapshot.Child("Players").Child("PlayerB").Child("dicevalue").Value.ToString(), p3dice);
                     try
                     {
-                        oponentBdice = Convert.ToInt32(snapshot.Child("Players").Child("PlayerB").Child("dicevalue").Value.ToString());
+                        opponentBdice = Convert.ToInt32(snapshot.Child("Players").Child("PlayerB").Child("dicevalue").Value.ToString());
                     }
                     catch
                     {
@@ -1865,7 +1865,7 @@ public class SmallboardManagement : MonoBehaviour
             }
 
             AllowPawnClick = true;
-            shakeplaerplace = PlayerPrefs.GetString("playerplace").ToString();
+            shakeplayerplace = PlayerPrefs.GetString("playerplace").ToString();
             // play the dice throw sound
             gameObject.GetComponent<AudioSource>().clip = dicethrow;
             gameObject.GetComponent<AudioSource>().Play();
@@ -1909,8 +1909,8 @@ public class SmallboardManagement : MonoBehaviour
                     {
                         DicFmd.Clear();
                         DicFmd["nodicea"] = "0";
-                        DicFmd["Players/"+shakeplaerplace+"/firstmoveeligible"] = "yes";
-                        DicFmd["Players/"+shakeplaerplace+"/dicevalue"] = "0";
+                        DicFmd["Players/"+shakeplayerplace+"/firstmoveeligible"] = "yes";
+                        DicFmd["Players/"+shakeplayerplace+"/dicevalue"] = "0";
 
                         MyDatabasereference.Child("smallboardrooms").
                                           Child(ROOMKEY).
@@ -1922,8 +1922,8 @@ public class SmallboardManagement : MonoBehaviour
                         {
                             DicFmd.Clear();
                             DicFmd["nodiceb"] = "0";
-                            DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                            DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = "0";
+                            DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                            DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = "0";
 
                             MyDatabasereference.Child("smallboardrooms").
                                               Child(ROOMKEY).
@@ -1951,8 +1951,8 @@ public class SmallboardManagement : MonoBehaviour
                         {
                             DicFmd.Clear();
                             DicFmd["nodicea"] = "0";
-                            DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                            DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                            DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                            DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                             MyDatabasereference.Child("smallboardrooms").
                                               Child(ROOMKEY).
@@ -1964,8 +1964,8 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 DicFmd.Clear();
                                 DicFmd["nodiceb"] = "0";
-                                DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                                DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                                 MyDatabasereference.Child("smallboardrooms").
                                                   Child(ROOMKEY).
@@ -2115,8 +2115,8 @@ public class SmallboardManagement : MonoBehaviour
                         {
                             DicFmd.Clear();
                             DicFmd["nodicea"] = "0";
-                            DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                            DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                            DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                            DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                             MyDatabasereference.Child("smallboardrooms").
                                               Child(ROOMKEY).
@@ -2128,8 +2128,8 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 DicFmd.Clear();
                                 DicFmd["nodiceb"] = "0";
-                                DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                                DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                                 MyDatabasereference.Child("smallboardrooms").
                                                   Child(ROOMKEY).
@@ -2199,8 +2199,8 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 DicFmd.Clear();
                                 DicFmd["nodicea"] = "0";
-                                DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                                DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                                 MyDatabasereference.Child("smallboardrooms").
                                                   Child(ROOMKEY).
@@ -2212,8 +2212,8 @@ public class SmallboardManagement : MonoBehaviour
                                 {
                                     DicFmd.Clear();
                                     DicFmd["nodiceb"] = "0";
-                                    DicFmd["Players/" + shakeplaerplace + "/firstmoveeligible"] = "yes";
-                                    DicFmd["Players/" + shakeplaerplace + "/dicevalue"] = ActualValue.ToString();
+                                    DicFmd["Players/" + shakeplayerplace + "/firstmoveeligible"] = "yes";
+                                    DicFmd["Players/" + shakeplayerplace + "/dicevalue"] = ActualValue.ToString();
 
                                     MyDatabasereference.Child("smallboardrooms").
                                                       Child(ROOMKEY).
@@ -2297,38 +2297,38 @@ public class SmallboardManagement : MonoBehaviour
         {
             initialclicks = initialclicks + 1;
         }
-        nweVal = UnityEngine.Random.Range(0, 5);
+        faceIndex = UnityEngine.Random.Range(0, 5);
 
-        if (nweVal > 4)
+        if (faceIndex > 4)
         {
-            nweVal = 0;
+            faceIndex = 0;
             ActualValue = 0;
         }
-        if (nweVal == 0)
+        if (faceIndex == 0)
         {
             ActualValue = 1;
         }
         else
         {
-            if (nweVal == 1)
+            if (faceIndex == 1)
             {
                 ActualValue = 2;
             }
             else
             {
-                if (nweVal == 2)
+                if (faceIndex == 2)
                 {
                     ActualValue = 3;
                 }
                 else
                 {
-                    if (nweVal == 3)
+                    if (faceIndex == 3)
                     {
                         ActualValue = 4;
                     }
                     else
                     {
-                        if (nweVal == 4)
+                        if (faceIndex == 4)
                         {
                             ActualValue = 8;
                         }

@@ -84,7 +84,7 @@ public class TogglePanelButton : MonoBehaviour
         TouchCheck.showplayerpath = false;
         TouchCheck.restartgame = false;
         TouchCheck.exitgame = false;
-        TouchCheck.WhowDoImove = string.Empty;
+        TouchCheck.WhoDoIMove = string.Empty;
 
 
         TouchCheck.p1CrownList.Clear();

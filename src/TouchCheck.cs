@@ -35,7 +35,7 @@ public class TouchCheck : MonoBehaviour {
 	 public static bool showplayerpath= false;
     public static bool restartgame = false;
     public static bool exitgame = false;
-    public static string WhowDoImove = string.Empty;
+    public static string WhoDoIMove = string.Empty;
     public static bool dicevalueapplied = false;
     public static List<string> p1CrownList = new List<string>();
     public static List<string> p2CrownList = new List<string>();
@@ -62,18 +62,18 @@ public class TouchCheck : MonoBehaviour {
     private int p1moveFrom, p2moveFrom, p3moveFrom, p4moveFrom;
     private int p1moveTo, p2moveto, p3moveto, p4moveto;
     private int Diffamount;
-	private String CrownJustAded = string.Empty;
-	private String targetCehckBox = string.Empty;
+	private String CrownJustAdded = string.Empty;
+	private String targetCheckBox = string.Empty;
 	public float MoveSpeed = 10f;
 	public float MoveSpeed2 = 6f;
     private String LastMovedPawn = string.Empty;
     private Quaternion playerPathdirection = Quaternion.Euler(0f, 360f, 0f);
-    private Quaternion playerTargetDierction = Quaternion.Euler(0f, 180f, 0f);
+    private Quaternion playerTargetDirection = Quaternion.Euler(0f, 180f, 0f);
     private Quaternion playerPathdirectionhuman = Quaternion.Euler(180f, 0f, 0f);
-    private Quaternion playerTargetDierctionhuman = Quaternion.Euler(180f, 180f, 0f);
+    private Quaternion playerTargetDirectionhuman = Quaternion.Euler(180f, 180f, 0f);
 
     private Quaternion playerPathdirection1 = Quaternion.Euler(0f,0f,0f);
-    private Quaternion playerTargetDierction1 = Quaternion.Euler(0f,180f,0f);
+    private Quaternion playerTargetDirection1 = Quaternion.Euler(0f,180f,0f);
 
     private Quaternion BirdDirection = Quaternion.Euler(-180,0f,0f);
     private Quaternion ScoreHuman = Quaternion.Euler(180, 180, 0);
@@ -550,7 +550,7 @@ public class TouchCheck : MonoBehaviour {
         p1DiceClicked = false;
         AcceptDiceClicks= true;
 		AcceptClicks = true;
-		WhowDoImove = string.Empty;
+		WhoDoIMove = string.Empty;
         GameObject.Find("p2Dice").GetComponent<Renderer>().enabled = true;
         GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = false;
         p2DiceClicked = true;
@@ -562,7 +562,7 @@ public class TouchCheck : MonoBehaviour {
         p2DiceClicked = false;
         AcceptDiceClicks = true;
         AcceptClicks = true;
-        WhowDoImove = string.Empty;
+        WhoDoIMove = string.Empty;
         GameObject.Find("p2Dice").GetComponent<Renderer>().enabled = false;
         GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = true;
     }
@@ -804,9 +804,9 @@ public class TouchCheck : MonoBehaviour {
                 }
             }
 
-            if (!string.IsNullOrEmpty(WhowDoImove))
+            if (!string.IsNullOrEmpty(WhoDoIMove))
             {
-                plyItem = GameObject.Find(WhowDoImove);
+                plyItem = GameObject.Find(WhoDoIMove);
             }
 
             //p1 game play happening
@@ -822,32 +822,32 @@ public class TouchCheck : MonoBehaviour {
                 {
                     shakePlayers("PlayerBirds", "captured");
 
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                         }
                     }
                 }else if(p2CapturedBirdCount == 0 && P1CurrentDiceValue <= 8 && p1BirdsOnBoard > 0)
                 {
                     shakePlayers("PlayerBirds", "playboard");
 
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p1PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                         }
                     }
                 }else if (p2CapturedBirdCount > 0 && P1CurrentDiceValue < 8 && p1BirdsOnBoard > 0)
                 {
                     shakePlayers("PlayerBirds", "playboard");
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p1PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                         }
                     }
                 }
@@ -864,11 +864,11 @@ public class TouchCheck : MonoBehaviour {
                     shakePlayers("PlayerBirds", "playboard");
                     shakePlayers("PlayerBirds", "captured");
 
-                    if (!string.IsNullOrEmpty(WhowDoImove)
+                    if (!string.IsNullOrEmpty(WhoDoIMove)
                         && (p1PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase))
                         || p2Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase))))
                     {
-                        MoveBird(WhowDoImove);
+                        MoveBird(WhoDoIMove);
                     }
                 }
             }
@@ -885,11 +885,11 @@ public class TouchCheck : MonoBehaviour {
                 if (p1CapturedBirdCount > 0 && P2CurrentDiceValue == 8 && p2BirdsOnBoard == 0)
                 {
                     shakePlayers("OpponentPlayer", "captured");
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                             P2CurrentDiceValue = 0;
                         }
                     }
@@ -897,24 +897,24 @@ public class TouchCheck : MonoBehaviour {
                 else if (p1CapturedBirdCount == 0 && P2CurrentDiceValue <= 8 && p2BirdsOnBoard > 0)
                 {
                     shakePlayers("OpponentPlayer", "playboard");
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p2PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
 
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                         }
                     }
                 }
                 else if (p1CapturedBirdCount > 0 && P2CurrentDiceValue < 8 && p2BirdsOnBoard > 0)
                 {
                     shakePlayers("OpponentPlayer", "playboard");
-                    if (!string.IsNullOrEmpty(WhowDoImove))
+                    if (!string.IsNullOrEmpty(WhoDoIMove))
                     {
                         if (p2PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)))
                         {
 
-                            MoveBird(WhowDoImove);
+                            MoveBird(WhoDoIMove);
                         }
                     }
                 }else if (p1CapturedBirdCount > 0 && P2CurrentDiceValue < 8 && p2BirdsOnBoard == 0)
@@ -928,9 +928,9 @@ public class TouchCheck : MonoBehaviour {
                     shakePlayers("OpponentPlayer", "playboard");
                     shakePlayers("OpponentPlayer", "captured");
 
-                    if (!string.IsNullOrEmpty(WhowDoImove) && (p2PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)) || p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase))))
+                    if (!string.IsNullOrEmpty(WhoDoIMove) && (p2PlayListOnboard.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase)) || p1Captured.Exists(x => string.Equals(x, plyItem.name, StringComparison.OrdinalIgnoreCase))))
                     {
-                        MoveBird(WhowDoImove);
+                        MoveBird(WhoDoIMove);
                     }
                 }
             }
@@ -1124,7 +1124,7 @@ public class TouchCheck : MonoBehaviour {
 				}
 				tempdicevalue2 = newtargetValue - newCurrentValue;
 
-				Vector3 targetCheckBoxPosition = GameObject.Find(targetCehckBox).transform.position;
+				Vector3 targetCheckBoxPosition = GameObject.Find(targetCheckBox).transform.position;
 				if(Vector3.Distance(currentPosition, targetCheckBoxPosition) > 0.1f) {
 					if (tempdicevalue2 > 0) {
 						if(!isMovingb2)
@@ -1140,8 +1140,8 @@ public class TouchCheck : MonoBehaviour {
 				} else {
 					//kill moving
 					try {
-						if(!CrownJustAded.Equals(string.Empty)) {
-							if(CrownJustAded.Equals("p2a")) {
+						if(!CrownJustAdded.Equals(string.Empty)) {
+							if(CrownJustAdded.Equals("p2a")) {
                                 //score card
                                 GameObject.Find("p2avictory").GetComponent<Image>().enabled = true;
 
@@ -1149,7 +1149,7 @@ public class TouchCheck : MonoBehaviour {
 								GameObject.Find("btnp2ascore").SetActive(false);
 								p2PlayListOnboard.Remove("p2a");
 							}
-							if(CrownJustAded.Equals("p2b")) {
+							if(CrownJustAdded.Equals("p2b")) {
                                 //score card
                                 GameObject.Find("p2bvictory").GetComponent<Image>().enabled = true;
 
@@ -1157,7 +1157,7 @@ public class TouchCheck : MonoBehaviour {
 								GameObject.Find("btnp2bscore").SetActive(false);
 								p2PlayListOnboard.Remove("p2b");
 							}
-							if(CrownJustAded.Equals("p2c")) {
+							if(CrownJustAdded.Equals("p2c")) {
                                 //score card
                                 GameObject.Find("p2cvictory").GetComponent<Image>().enabled = true;
 
@@ -1165,7 +1165,7 @@ public class TouchCheck : MonoBehaviour {
 								GameObject.Find("btnp2cscore").SetActive(false);
 								p2PlayListOnboard.Remove("p2c");
 							}
-							if(CrownJustAded.Equals("p2d")) {
+							if(CrownJustAdded.Equals("p2d")) {
                                 //score card
                                 GameObject.Find("p2dvictory").GetComponent<Image>().enabled = true;
 
@@ -1174,7 +1174,7 @@ public class TouchCheck : MonoBehaviour {
 								p2PlayListOnboard.Remove("p2d");
 							}
 
-							CrownJustAded = string.Empty;
+							CrownJustAdded = string.Empty;
 
 						}
 					} catch { }
@@ -1189,7 +1189,7 @@ public class TouchCheck : MonoBehaviour {
                             automoveObjectSelected = false;
                             p2DiceClicked = true;
                             P2CurrentDiceValue = 0;
-                            WhowDoImove = string.Empty;
+                            WhoDoIMove = string.Empty;
                             AcceptClicks = true;
                             AcceptDiceClicks = true;
                             dicevalueapplied = false;
@@ -1209,7 +1209,7 @@ public class TouchCheck : MonoBehaviour {
 					isMovingb2 = false;
 
                     P2CurrentDiceValue = 0;
-					WhowDoImove = string.Empty;
+					WhoDoIMove = string.Empty;
 					AcceptClicks = true;
 					AcceptDiceClicks = true;
 					dicevalueapplied = false;
@@ -1286,7 +1286,7 @@ public class TouchCheck : MonoBehaviour {
 				tempdicevalue = newtargetValue - newCurrentValue;
 
 				//move bird to new Box
-				Vector3 targetCheckBoxPosition = GameObject.Find(targetCehckBox).transform.position;
+				Vector3 targetCheckBoxPosition = GameObject.Find(targetCheckBox).transform.position;
 				if(Vector3.Distance(currentPosition, targetCheckBoxPosition) > 0.1f) {
 					if (tempdicevalue > 0)
 					{
@@ -1307,8 +1307,8 @@ public class TouchCheck : MonoBehaviour {
 					AcceptClicks = false;
 				} else {
 					//kill moving
-					if(!CrownJustAded.Equals(string.Empty)) {
-						if(CrownJustAded.Equals("p1a")) {
+					if(!CrownJustAdded.Equals(string.Empty)) {
+						if(CrownJustAdded.Equals("p1a")) {
                             //score card
                             GameObject.Find("p1avictory").GetComponent<Image>().enabled = true;
 
@@ -1316,7 +1316,7 @@ public class TouchCheck : MonoBehaviour {
 							GameObject.Find("btnp1ascore").SetActive(false);
 							p1PlayListOnboard.Remove("p1a");
 						}
-						if(CrownJustAded.Equals("p1b")) {
+						if(CrownJustAdded.Equals("p1b")) {
                             //score card
                             GameObject.Find("p1bvictory").GetComponent<Image>().enabled = true;
 
@@ -1324,7 +1324,7 @@ public class TouchCheck : MonoBehaviour {
 							GameObject.Find("btnp1bscore").SetActive(false);
 							p1PlayListOnboard.Remove("p1b");
 						}
-						if(CrownJustAded.Equals("p1c")) {
+						if(CrownJustAdded.Equals("p1c")) {
                             //score card
                             GameObject.Find("p1cvictory").GetComponent<Image>().enabled = true;
 
@@ -1332,7 +1332,7 @@ public class TouchCheck : MonoBehaviour {
 							GameObject.Find("btnp1cscore").SetActive(false);
 							p1PlayListOnboard.Remove("p1c");
 						}
-						if(CrownJustAded.Equals("p1d")) {
+						if(CrownJustAdded.Equals("p1d")) {
                             //score card
                             GameObject.Find("p1dvictory").GetComponent<Image>().enabled = true;
 
@@ -1341,7 +1341,7 @@ public class TouchCheck : MonoBehaviour {
 							p1PlayListOnboard.Remove("p1d");
 						}
 
-							CrownJustAded = string.Empty;
+							CrownJustAdded = string.Empty;
 					}
 
 					GameOverScript();
@@ -1355,7 +1355,7 @@ public class TouchCheck : MonoBehaviour {
 						p1DiceClicked = false;
 						AcceptDiceClicks= true;
 						AcceptClicks = true;
-						WhowDoImove = string.Empty;
+						WhoDoIMove = string.Empty;
                         AcceptDiceClicks = true;
 						GameObject.Find("p2Dice").GetComponent<Renderer>().enabled = false;
 						GameObject.Find("p1Dice").GetComponent<Renderer>().enabled = true;
@@ -1363,7 +1363,7 @@ public class TouchCheck : MonoBehaviour {
 						//released movable item
 						P1CurrentDiceValue = 0;
 					isMoving= false;
-					WhowDoImove = string.Empty;
+					WhoDoIMove = string.Empty;
 					AcceptClicks = true;
 					AcceptDiceClicks = true;
 					dicevalueapplied = false;
@@ -1385,7 +1385,7 @@ public class TouchCheck : MonoBehaviour {
                     
 		    		P1CurrentDiceValue = 0;
 					isMoving= false;
-					WhowDoImove = string.Empty;
+					WhoDoIMove = string.Empty;
 					AcceptClicks = true;
 					AcceptDiceClicks = true;
 					dicevalueapplied = false;
@@ -1543,15 +1543,15 @@ public class TouchCheck : MonoBehaviour {
             else
             {
                 p2CrownList.Add("p2a");
-                CrownJustAded = "p2a";
+                CrownJustAdded = "p2a";
             }
-            targetCehckBox = "b" + Movep2a.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2a.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2a", Movep2a.CurrentCheckBox);
             newtargetValue = Movep2a.CurrentCheckBox;
         }
         else
         {
-            targetCehckBox = "b" + Movep2a.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2a.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2a", Movep2a.CurrentCheckBox);
             newtargetValue = Movep2a.CurrentCheckBox;
         }
@@ -1643,16 +1643,16 @@ public class TouchCheck : MonoBehaviour {
             else
             {
                 p2CrownList.Add("p2b");
-                CrownJustAded = "p2b";
+                CrownJustAdded = "p2b";
             }
-            targetCehckBox = "b" + Movep2b.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2b.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2b", Movep2b.CurrentCheckBox);
             newtargetValue = Movep2b.CurrentCheckBox;
 
         }
         else
         {
-            targetCehckBox = "b" + Movep2b.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2b.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2b", Movep2b.CurrentCheckBox);
             newtargetValue = Movep2b.CurrentCheckBox;
         }
@@ -1747,16 +1747,16 @@ public class TouchCheck : MonoBehaviour {
             else
             {
                 p2CrownList.Add("p2c");
-                CrownJustAded = "p2c";
+                CrownJustAdded = "p2c";
             }
-            targetCehckBox = "b" + Movep2c.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2c.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2c", Movep2c.CurrentCheckBox);
             newtargetValue = Movep2c.CurrentCheckBox;
 
         }
         else
         {
-            targetCehckBox = "b" + Movep2c.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2c.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2c", Movep2c.CurrentCheckBox);
             newtargetValue = Movep2c.CurrentCheckBox;
         }
@@ -1849,16 +1849,16 @@ public class TouchCheck : MonoBehaviour {
             else
             {
                 p2CrownList.Add("p2d");
-                CrownJustAded = "p2d";
+                CrownJustAdded = "p2d";
             }
-            targetCehckBox = "b" + Movep2d.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2d.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2d", Movep2d.CurrentCheckBox);
 
             newtargetValue = Movep2d.CurrentCheckBox;
         }
         else
         {
-            targetCehckBox = "b" + Movep2d.CurrentCheckBox;
+            targetCheckBox = "b" + Movep2d.CurrentCheckBox;
             newtargetValue = Movep2d.CurrentCheckBox;
             GetfaceDirectionPlayer2("p2d", Movep2d.CurrentCheckBox);
             newtargetValue = Movep2d.CurrentCheckBox;
@@ -1877,7 +1877,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 4 && checkboxvalue < 16)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierction;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirection;
             }
             else if (checkboxvalue >= 16 && checkboxvalue < 33)
             {
@@ -1885,7 +1885,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 33 && checkboxvalue < 40)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierction;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirection;
             }
             else if (checkboxvalue >= 40 && checkboxvalue < 45)
             {
@@ -1893,7 +1893,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 45 && checkboxvalue < 50)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierction;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirection;
             }
         }
         else
@@ -1905,7 +1905,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 4 && checkboxvalue < 16)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierctionhuman;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirectionhuman;
             }
             else if (checkboxvalue >= 16 && checkboxvalue < 33)
             {
@@ -1913,7 +1913,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 33 && checkboxvalue < 40)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierctionhuman;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirectionhuman;
             }
             else if (checkboxvalue >= 40 && checkboxvalue < 45)
             {
@@ -1921,7 +1921,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else if (checkboxvalue >= 45 && checkboxvalue < 50)
             {
-                GameObject.Find(birdstring).transform.rotation = playerTargetDierctionhuman;
+                GameObject.Find(birdstring).transform.rotation = playerTargetDirectionhuman;
             }
         }
     }
@@ -1934,7 +1934,7 @@ public class TouchCheck : MonoBehaviour {
         }
         else if (checkboxvalue >= 4 && checkboxvalue < 16)
         {
-            GameObject.Find(birdstring).transform.rotation = playerTargetDierction1;
+            GameObject.Find(birdstring).transform.rotation = playerTargetDirection1;
         }
         else if (checkboxvalue >= 16 && checkboxvalue < 33)
         {
@@ -1942,7 +1942,7 @@ public class TouchCheck : MonoBehaviour {
         }
         else if (checkboxvalue >= 33 && checkboxvalue < 40)
         {
-            GameObject.Find(birdstring).transform.rotation = playerTargetDierction1;
+            GameObject.Find(birdstring).transform.rotation = playerTargetDirection1;
         }
         else if (checkboxvalue >= 40 && checkboxvalue < 45)
         {
@@ -1950,7 +1950,7 @@ public class TouchCheck : MonoBehaviour {
         }
         else if (checkboxvalue >= 45 && checkboxvalue < 50)
         {
-            GameObject.Find(birdstring).transform.rotation = playerTargetDierction1;
+            GameObject.Find(birdstring).transform.rotation = playerTargetDirection1;
         }
     }
 
@@ -2031,14 +2031,14 @@ public class TouchCheck : MonoBehaviour {
 				else
 				{
 					p1CrownList.Add("p1a");
-                    CrownJustAded = "p1a";
+                    CrownJustAdded = "p1a";
                 }			
-			targetCehckBox = "a" + Movep1a.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1a.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1a", Movep1a.CurrentCheckBox);
 			newtargetValue= Movep1a.CurrentCheckBox;
 
 		} else {
-			targetCehckBox = "a" + Movep1a.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1a.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1a", Movep1a.CurrentCheckBox);
 			newtargetValue= Movep1a.CurrentCheckBox;
 		}
@@ -2126,14 +2126,14 @@ public class TouchCheck : MonoBehaviour {
 				else
 				{
 					p1CrownList.Add("p1b");
-                    CrownJustAded = "p1b";
+                    CrownJustAdded = "p1b";
                 }			
-			targetCehckBox = "a" + Movep1b.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1b.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1b", Movep1b.CurrentCheckBox);
 			newtargetValue= Movep1b.CurrentCheckBox;
 
 		} else {
-			targetCehckBox = "a" + Movep1b.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1b.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1b", Movep1b.CurrentCheckBox);
 			newtargetValue= Movep1b.CurrentCheckBox;
 		}
@@ -2219,12 +2219,12 @@ public class TouchCheck : MonoBehaviour {
 				{
 					p1CrownList.Add("p1c");
 				}			
-			targetCehckBox = "a" + Movep1c.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1c.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1c", Movep1c.CurrentCheckBox);
 			newtargetValue= Movep1c.CurrentCheckBox;
-              CrownJustAded = "p1c";
+              CrownJustAdded = "p1c";
         } else {
-			targetCehckBox = "a" + Movep1c.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1c.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1c", Movep1c.CurrentCheckBox);
 			newtargetValue= Movep1c.CurrentCheckBox;
 		}
@@ -2307,14 +2307,14 @@ public class TouchCheck : MonoBehaviour {
 				else
 				{
 					p1CrownList.Add("p1d");
-                    CrownJustAded = "p1d";
+                    CrownJustAdded = "p1d";
                 }			
-			targetCehckBox = "a" + Movep1d.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1d.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1d", Movep1d.CurrentCheckBox);
 			newtargetValue= Movep1d.CurrentCheckBox;
 
 		} else {
-			targetCehckBox = "a" + Movep1d.CurrentCheckBox;
+			targetCheckBox = "a" + Movep1d.CurrentCheckBox;
 			GetfaceDirectionPlayer1("p1d", Movep1d.CurrentCheckBox);
 			newtargetValue= Movep1d.CurrentCheckBox;
 		}

@@ -51,10 +51,10 @@ public class TouchonBird : MonoBehaviour {
 							TouchCheck.p2DiceClicked = true;
 						}else{
 							//we verify the name of the object clicked and store it in a variable
-							TouchCheck.WhowDoImove = GameObjectName;
+							TouchCheck.WhoDoIMove = GameObjectName;
 						}
 						} else
-							TouchCheck.WhowDoImove = GameObjectName;
+							TouchCheck.WhoDoIMove = GameObjectName;
 					}
 					//if we are accpting clicks and dont accept dice clicks and its players pawn
 					if (PlayerSettings.DevicePawnMoveAuto == false) {
@@ -67,7 +67,7 @@ public class TouchonBird : MonoBehaviour {
 								TouchCheck.p1DiceClicked = true;
 							} else {
 								//we verify the name of the object clicked and store it in a variable
-								TouchCheck.WhowDoImove = GameObjectName;
+								TouchCheck.WhoDoIMove = GameObjectName;
 							}
 
 						}

@@ -147,7 +147,7 @@ public class TwoPlayers : MonoBehaviour
    });
     }
 
-    protected void StopListner()
+    protected void StopListener()
     {
         FirebaseDatabase.DefaultInstance
  .GetReference("matchmaker").Child("twoplayers").ValueChanged -= HandleValueChanged;
@@ -877,7 +877,7 @@ public class TwoPlayers : MonoBehaviour
 
                    MyDatabasereference.Child("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).UpdateChildrenAsync(DiceClosedRoom);
 
-                   StopListner();
+                   StopListener();
 
                    UnityEngine.SceneManagement.SceneManager.LoadScene("SmallBoardGame");
                }
