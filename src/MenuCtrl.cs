@@ -80,7 +80,7 @@ public class MenuCtrl : MonoBehaviour {
         // not on every frame.
         if (TouchCheck.DeviceGAMEOVER == true) {
             // An unset "devicegamemessage" key gives an empty message.
-            gameOvermessage.text = PlayerPrefs.GetString("devicegamemessage").ToString();
+            gameOvermessage.text = PlayerPrefs.GetString("devicegamemessage");
             TouchCheck.DeviceGAMEOVER = false;
             Gameoverpanel.SetActive(!Gameoverpanel.activeSelf);
         }

@@ -31,7 +31,7 @@ public class Movebox1pc : MonoBehaviour
         {
 
             SmallboardManagement.errormessage = string.Empty;
-            if (SmallboardManagement.TempActualValue > 0 && SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace").ToString()))
+            if (SmallboardManagement.TempActualValue > 0 && SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace")))
             {
                 if (SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace")) && (Box1Path.b1pcCnode + SmallboardManagement.TempActualValue <= Box1Path.FinalTargetValue))
                 {
@@ -47,12 +47,12 @@ public class Movebox1pc : MonoBehaviour
                             ReleasePawn["pc"] = "0";
                             ReleasePawn["dicevalue"] = "0";
                             ReleasePawn["activemove"] = "pc";
-                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReleasePawn);
+                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReleasePawn);
                             //------- sd pot value -------//
                             thispotvalue = 0;
                             thispotvalue = Convert.ToInt32(SmallboardManagement.PotValue);
                             thispotvalue = thispotvalue + Convert.ToInt32(SmallboardManagement.percent10onbet);
-                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
+                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
                             Box1Path.playbonusSound = true;
 
                             Vector3 zero = GameObject.Find("0").transform.position;
@@ -144,13 +144,13 @@ public class Movebox1pc : MonoBehaviour
                 ReguarlMovedPawn["activemove"] = "pc";
                
                 ReguarlMovedPawn["pc"] = cnodeValue.ToString();
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
                 if (SmallboardManagement.TempActualValue == 8 || SmallboardManagement.ActualValue == 8)
                 {
                     thispotvalue = 0;
                     thispotvalue = Convert.ToInt32(SmallboardManagement.PotValue);
                     thispotvalue = thispotvalue + Convert.ToInt32(SmallboardManagement.percent10onbet);
-                    SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
+                    SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
                     Box1Path.playbonusSound = true;
 
                 }

@@ -33,7 +33,7 @@ public class Movebox1pd : MonoBehaviour
         {
 
             SmallboardManagement.errormessage = string.Empty;
-            if (SmallboardManagement.TempActualValue > 0 && SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace").ToString()))
+            if (SmallboardManagement.TempActualValue > 0 && SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace")))
             {
                 if (SmallboardManagement.DiceTurn.Equals(PlayerPrefs.GetString("playerplace")) && (Box1Path.b1pdCnode + SmallboardManagement.TempActualValue <= Box1Path.FinalTargetValue))
                 {
@@ -49,12 +49,12 @@ public class Movebox1pd : MonoBehaviour
                             ReleasePawn["pd"] = "0";
                             ReleasePawn["dicevalue"] = "0";
                             ReleasePawn["activemove"] = "pd";
-                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReleasePawn);
+                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReleasePawn);
                             //------- sd pot value -------//
                             thispotvalue = 0;
                             thispotvalue = Convert.ToInt32(SmallboardManagement.PotValue);
                             thispotvalue = thispotvalue + Convert.ToInt32(SmallboardManagement.percent10onbet);
-                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
+                            SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
                             Box1Path.playbonusSound = true;
                             Vector3 zero = GameObject.Find("0").transform.position;
                             GameObject.Find("b1pd").transform.position = zero;
@@ -146,14 +146,14 @@ public class Movebox1pd : MonoBehaviour
                 ReguarlMovedPawn["activemove"] = "pd";
                 
                 ReguarlMovedPawn["pd"] = cnodeValue.ToString();
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
                 //------- sd pot value -------//
                 if(SmallboardManagement.TempActualValue==8 || SmallboardManagement.ActualValue == 8)
                 {
                     thispotvalue = 0;
                     thispotvalue = Convert.ToInt32(SmallboardManagement.PotValue);
                     thispotvalue = thispotvalue + Convert.ToInt32(SmallboardManagement.percent10onbet);
-                    SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
+                    SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(thispotvalue.ToString());
                     Box1Path.playbonusSound = true;
                 }
 

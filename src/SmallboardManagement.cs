@@ -422,10 +422,10 @@ public class SmallboardManagement : MonoBehaviour
             }
         try
         {
-            b1a = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace").ToString()).Child("pa").Value.ToString());
-            b1b = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace").ToString()).Child("pb").Value.ToString());
-            b1c = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace").ToString()).Child("pc").Value.ToString());
-            b1d = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace").ToString()).Child("pd").Value.ToString());
+            b1a = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace")).Child("pa").Value.ToString());
+            b1b = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace")).Child("pb").Value.ToString());
+            b1c = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace")).Child("pc").Value.ToString());
+            b1d = Convert.ToInt32(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace")).Child("pd").Value.ToString());
             if (PLAYERPLACE.Equals("PlayerA"))
             {
                 b1chances = Convert.ToInt32(snapshot.Child("nodicea").Value.ToString());
@@ -1099,9 +1099,9 @@ public class SmallboardManagement : MonoBehaviour
                 {
                     long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                     ReturnedChips += long.Parse(PotValue);
-                    MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(ReturnedChips.ToString());
+                    MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(ReturnedChips.ToString());
                     PlayerPrefs.SetString("TotalChips", ReturnedChips.ToString());
-                    if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
+                    if (PlayerPrefs.GetString("playerplace").Equals("PlayerA"))
                     {
                         if (PotValue != "0")
                         {
@@ -1125,10 +1125,10 @@ public class SmallboardManagement : MonoBehaviour
                     {
                         long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                         ReturnedChips += long.Parse(PotValue);
-                        MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(ReturnedChips.ToString());
+                        MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(ReturnedChips.ToString());
                         PlayerPrefs.SetString("TotalChips", ReturnedChips.ToString());
                         {
-                            if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
+                            if (PlayerPrefs.GetString("playerplace").Equals("PlayerB"))
                             {
                                 if (PotValue != "0")
                                 {
@@ -1153,17 +1153,17 @@ public class SmallboardManagement : MonoBehaviour
         // #choose the winner
         else
         {
-             if(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace").ToString()).Child("uid").Value != null)
+             if(snapshot.Child("Players").Child(PlayerPrefs.GetString("playerplace")).Child("uid").Value != null)
                  {
                      if( snapshot.Child("gamestatus").Value.ToString().Contains("Player"))
                         {
-                                 if(PlayerPrefs.GetString("playerplace").ToString().Equals(snapshot.Child("gamestatus").Value.ToString()))
+                                 if(PlayerPrefs.GetString("playerplace").Equals(snapshot.Child("gamestatus").Value.ToString()))
                                     {
                                          // my player placed won the game
                                                 StopHourglass();
                                                 long WinnerCurrentChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                                                 WinnerCurrentChips += long.Parse(PotValue);
-                                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(WinnerCurrentChips.ToString());
+                                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(WinnerCurrentChips.ToString());
                                                  PlayerPrefs.SetString("TotalChips", WinnerCurrentChips.ToString());
                                                  PlayerPrefs.SetString("winnermessage", "Congratulations, You've Won the Game!");
                                                 StopListener();
@@ -1192,7 +1192,7 @@ public class SmallboardManagement : MonoBehaviour
         Sprite Loadedflag = CountriesFlags.LoadFlag(mycountryNameInDatabase.text.ToLower());
         mycountryFlagInDatabase.sprite = Loadedflag;
       
-        if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
+        if (PlayerPrefs.GetString("playerplace").Equals("PlayerA"))
         {
             // allow dice fucntionality for boxmearla only
             PlayerPrefs.SetString("myboxturn", "PlayerA");
@@ -1204,7 +1204,7 @@ public class SmallboardManagement : MonoBehaviour
             getPlayerCready("pnlBox4");
 
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerB"))
         {
             getPlayerBready("pnlBox1");
             // allow dice fucntionality for boxmearla only
@@ -1215,7 +1215,7 @@ public class SmallboardManagement : MonoBehaviour
             GetPlayerDready("pnlBox4");
 
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerC"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerC"))
         {
             getPlayerCready("pnlBox1");
             // allow dice fucntionality for boxmearla only
@@ -1226,7 +1226,7 @@ public class SmallboardManagement : MonoBehaviour
             getPlayerBready("pnlBox4");
 
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerD"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerD"))
         {
             GetPlayerDready("pnlBox1");
             // allow dice fucntionality for boxmearla only
@@ -1289,25 +1289,25 @@ public class SmallboardManagement : MonoBehaviour
     }
     void refreshBoard()       
     {
-        if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
+        if (PlayerPrefs.GetString("playerplace").Equals("PlayerA"))
         {
             GetPlayerDready("pnlBox2");
             getPlayerBready("pnlBox3");
             getPlayerCready("pnlBox4");
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerB"))
         {
             getPlayerCready("pnlBox2");
             getPlayerAready("pnlBox3");
             GetPlayerDready("pnlBox4");
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerC"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerC"))
         {
             getPlayerAready("pnlBox2");
             GetPlayerDready("pnlBox3");
             getPlayerBready("pnlBox4");
         }
-        else if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerD"))
+        else if (PlayerPrefs.GetString("playerplace").Equals("PlayerD"))
         {
             getPlayerBready("pnlBox2");
             getPlayerCready("pnlBox3");
@@ -1349,7 +1349,7 @@ public class SmallboardManagement : MonoBehaviour
             repeatDice = false;
             changeTurn = false;
             MyDatabasereference.Child("smallboardrooms").
-                              Child(PlayerPrefs.GetString("roomkey").ToString()).
+                              Child(PlayerPrefs.GetString("roomkey")).
                               Child("Players").Child(PLAYERPLACE).
                               Child("dicevalue").SetValueAsync("0");
            
@@ -1358,7 +1358,7 @@ public class SmallboardManagement : MonoBehaviour
 
         }
         // shake pawns and verify shaking completed
-        if (TempActualValue> 0 && ShakeObjects && DiceTurn.Equals(PlayerPrefs.GetString("playerplace").ToString()))
+        if (TempActualValue> 0 && ShakeObjects && DiceTurn.Equals(PlayerPrefs.GetString("playerplace")))
         {
             VerifyandShakePawns();
            
@@ -1376,8 +1376,8 @@ public class SmallboardManagement : MonoBehaviour
             if (b1a > 15 && b1b > 15 && b1c > 15 && b1d > 15)
             {
                 // now our player finished the game
-                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).
-                    Child("gamestatus").SetValueAsync(PlayerPrefs.GetString("playerplace").ToString());
+                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).
+                    Child("gamestatus").SetValueAsync(PlayerPrefs.GetString("playerplace"));
                 
             }
 
@@ -1412,11 +1412,11 @@ public class SmallboardManagement : MonoBehaviour
                 TempActualValue = 0;
                 if (opponentAdice <= 0)
                 {
-                    if (!PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
+                    if (!PlayerPrefs.GetString("playerplace").Equals("PlayerA"))
                     {
                         opponentAdiceCount = opponentAdiceCount + 1;
                         MyDatabasereference.Child("smallboardrooms").
-                          Child(PlayerPrefs.GetString("roomkey").ToString()).
+                          Child(PlayerPrefs.GetString("roomkey")).
                           Child("nodicea").
                           SetValueAsync(opponentAdiceCount);
                     }
@@ -1430,20 +1430,20 @@ public class SmallboardManagement : MonoBehaviour
             DicChangeDice["Players/PlayerB/activemove"] = string.Empty;
 
             MyDatabasereference.Child("smallboardrooms").
-                              Child(PlayerPrefs.GetString("roomkey").ToString()).
+                              Child(PlayerPrefs.GetString("roomkey")).
                               UpdateChildrenAsync(DicChangeDice);
                 // check max nodice turn is this player  ?
             if (opponentAdiceCount >= nodiceLimit)
             {
                 MyDatabasereference.Child("smallboardrooms").
-                Child(PlayerPrefs.GetString("roomkey").ToString()).
+                Child(PlayerPrefs.GetString("roomkey")).
                 Child("Players").Child("PlayerA").RemoveValueAsync();
                 DicePlayerLeft.Clear();
                 DicePlayerLeft["gamestatus"] = "left";
                 DicePlayerLeft["membersinroom"] = "1";
 
                 MyDatabasereference.Child("smallboardrooms").
-                                  Child(PlayerPrefs.GetString("roomkey").ToString()).
+                                  Child(PlayerPrefs.GetString("roomkey")).
                                   UpdateChildrenAsync(DicePlayerLeft);
               
 
@@ -1478,11 +1478,11 @@ public class SmallboardManagement : MonoBehaviour
                     TempActualValue = 0;
                     if (opponentBdice <= 0)
                     {
-                        if (!PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
+                        if (!PlayerPrefs.GetString("playerplace").Equals("PlayerB"))
                         {
                             opponentBdiceCount = opponentBdiceCount + 1;
                             MyDatabasereference.Child("smallboardrooms").
-                              Child(PlayerPrefs.GetString("roomkey").ToString()).
+                              Child(PlayerPrefs.GetString("roomkey")).
                               Child("nodiceb").
                               SetValueAsync(opponentBdiceCount);
                         }
@@ -1496,14 +1496,14 @@ public class SmallboardManagement : MonoBehaviour
                 DicChangeDice["Players/PlayerA/activemove"] = string.Empty;
 
                 MyDatabasereference.Child("smallboardrooms").
-                                  Child(PlayerPrefs.GetString("roomkey").ToString()).
+                                  Child(PlayerPrefs.GetString("roomkey")).
                                   UpdateChildrenAsync(DicChangeDice);
 
                 // check max nodice turn is this player  ?
                 if (opponentBdiceCount >= nodiceLimit)
                 {
                     MyDatabasereference.Child("smallboardrooms").
-                    Child(PlayerPrefs.GetString("roomkey").ToString()).
+                    Child(PlayerPrefs.GetString("roomkey")).
                     Child("Players").Child("PlayerB").RemoveValueAsync();
 
                     DicePlayerLeft.Clear();
@@ -1511,7 +1511,7 @@ public class SmallboardManagement : MonoBehaviour
                     DicePlayerLeft["membersinroom"] = "1";
 
                     MyDatabasereference.Child("smallboardrooms").
-                                      Child(PlayerPrefs.GetString("roomkey").ToString()).
+                                      Child(PlayerPrefs.GetString("roomkey")).
                                       UpdateChildrenAsync(DicePlayerLeft);
 
 
@@ -1538,13 +1538,13 @@ public class SmallboardManagement : MonoBehaviour
                 {
                     if (snapshot.Child("Players").Child("PlayerA").Child("uid").Value != null)
                     {
-                        if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerA"))
+                        if (PlayerPrefs.GetString("playerplace").Equals("PlayerA"))
                         {
                             if (snapshot.Child("gamestatus").Value.Equals("left") || snapshot.Child("gamestatus").Value.Equals("PlayerA"))
                             {
                                 long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                                 ReturnedChips += long.Parse(PotValue);
-                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(ReturnedChips.ToString());
+                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(ReturnedChips.ToString());
                                 PlayerPrefs.SetString("TotalChips", ReturnedChips.ToString());
                             }
                         }
@@ -1552,13 +1552,13 @@ public class SmallboardManagement : MonoBehaviour
                     }
                     if (snapshot.Child("Players").Child("PlayerB").Child("uid").Value != null)
                     {
-                        if (PlayerPrefs.GetString("playerplace").ToString().Equals("PlayerB"))
+                        if (PlayerPrefs.GetString("playerplace").Equals("PlayerB"))
                         {
                             if (snapshot.Child("gamestatus").Value.Equals("left") || snapshot.Child("gamestatus").Value.Equals("PlayerB"))
                             {
                                 long ReturnedChips = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                                 ReturnedChips += long.Parse(PotValue);
-                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID.ToString()).Child("chips").SetValueAsync(ReturnedChips.ToString());
+                                MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(ReturnedChips.ToString());
                                 PlayerPrefs.SetString("TotalChips", ReturnedChips.ToString());
                             }
                         }
@@ -1865,7 +1865,7 @@ public class SmallboardManagement : MonoBehaviour
             }
 
             AllowPawnClick = true;
-            shakeplayerplace = PlayerPrefs.GetString("playerplace").ToString();
+            shakeplayerplace = PlayerPrefs.GetString("playerplace");
             // play the dice throw sound
             gameObject.GetComponent<AudioSource>().clip = dicethrow;
             gameObject.GetComponent<AudioSource>().Play();
@@ -1986,7 +1986,7 @@ public class SmallboardManagement : MonoBehaviour
                                 PlayerPrefs.SetString("TotalChips", CurrentChips.ToString());
                                 long cutrrentPot = long.Parse(PotValue);
                                 cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips", "0"));
-                                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey").ToString()).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
+                                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
                                 BetCharged = true;
                                 Box1Path.playbonusSound = true;
 
@@ -2148,7 +2148,7 @@ public class SmallboardManagement : MonoBehaviour
                                 MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(CurrentChips.ToString());
                                 PlayerPrefs.SetString("TotalChips", CurrentChips.ToString());
                                 long cutrrentPot = long.Parse(PotValue);
-                                cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips").ToString());
+                                cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips"));
                                 MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
                                 BetCharged = true;
                                 Box1Path.playbonusSound = true;

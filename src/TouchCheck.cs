@@ -295,9 +295,9 @@ public class TouchCheck : MonoBehaviour {
                 chipscredited = true;
                 FirebaseApp.DefaultInstance.SetEditorDatabaseUrl("https://game-database.example/");
                 DatabaseReference coinrefCoins = FirebaseDatabase.DefaultInstance.RootReference;
-                long newCharCoins = long.Parse(PlayerPrefs.GetString("TotalChips", "0").ToString());
+                long newCharCoins = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
                 newCharCoins += 5000;
-                coinrefCoins.Child("newacusers").Child(UIdb.FBUSERID.ToString()).Child("Chips").SetValueAsync(newCharCoins.ToString());
+                coinrefCoins.Child("newacusers").Child(UIdb.FBUSERID).Child("Chips").SetValueAsync(newCharCoins.ToString());
                 PlayerPrefs.SetString("TotalChips", newCharCoins.ToString());
 			}
         }

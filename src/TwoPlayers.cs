@@ -98,7 +98,7 @@ public class TwoPlayers : MonoBehaviour
     void Start()
     {
         allowcreateroom = true;
-        usertotalchips = System.Convert.ToInt64(PlayerPrefs.GetString("TotalChips").ToString());
+        usertotalchips = System.Convert.ToInt64(PlayerPrefs.GetString("TotalChips"));
 
         usertotalchipstemp = usertotalchips;
         if (usertotalchipstemp > 99999)
@@ -748,14 +748,14 @@ public class TwoPlayers : MonoBehaviour
         PlayerPrefs.Save();
 
 
-        if (System.Convert.ToInt64(PlayerPrefs.GetString("TotalChips").ToString()) >= finalbetchips)
+        if (System.Convert.ToInt64(PlayerPrefs.GetString("TotalChips")) >= finalbetchips)
         {
             {
                 roomname = (betamount).ToString();
                 
 
-                Pname = PlayerPrefs.GetString("DisplayName").ToString();
-                PCountrycode = PlayerPrefs.GetString("CountryCode").ToString();
+                Pname = PlayerPrefs.GetString("DisplayName");
+                PCountrycode = PlayerPrefs.GetString("CountryCode");
                 DataSnapshot Rsnapshot = null;
                 string Roomkey = string.Empty;
                 FirebaseDatabase.DefaultInstance.RootReference.Child("matchmaker").GetValueAsync().ContinueWithOnMainThread(task =>
@@ -773,13 +773,13 @@ public class TwoPlayers : MonoBehaviour
                             Roomkey = MyDatabasereference.Child("smallboardrooms").Push().Key;
                             Dictionary<string, object> childUpdates = new Dictionary<string, object>();
                             childUpdates.Clear();
-                            childUpdates["roomkey"] = Roomkey.ToString();
+                            childUpdates["roomkey"] = Roomkey;
                             childUpdates["PlayerA"] = "yes";
                             MyDatabasereference.Child("matchmaker").Child("twoplayers").Child(roomname).UpdateChildrenAsync(childUpdates);
 
                             try
                             {
-                                PlayerPrefs.SetString("roomkey", Roomkey.ToString());
+                                PlayerPrefs.SetString("roomkey", Roomkey);
                                 PlayerPrefs.SetString("playerplace", "PlayerA");
                                 PlayerPrefs.SetString("roomname", roomname);
 
@@ -788,9 +788,9 @@ public class TwoPlayers : MonoBehaviour
                             catch { }
                             Dictionary<string, object> childUpdates2 = new Dictionary<string, object>();
                             childUpdates2.Clear();
-                            childUpdates2["Players/PlayerA/uid"] = UIdb.FBUSERID.ToString();
-                            childUpdates2["Players/PlayerA/DisplayName"] = Pname.ToString();
-                            childUpdates2["Players/PlayerA/CountryCode"] = PCountrycode.ToString();
+                            childUpdates2["Players/PlayerA/uid"] = UIdb.FBUSERID;
+                            childUpdates2["Players/PlayerA/DisplayName"] = Pname;
+                            childUpdates2["Players/PlayerA/CountryCode"] = PCountrycode;
                             childUpdates2["Players/PlayerA/firstmoveeligible"] = "no";
                             childUpdates2["Players/PlayerA/innergrideligible"] = "no";
                             childUpdates2["Players/PlayerA/pa"] = "0";
@@ -820,7 +820,7 @@ public class TwoPlayers : MonoBehaviour
 
 
 
-                            FirebaseDatabase.DefaultInstance.RootReference.Child("smallboardrooms").Child(Roomkey.ToString()).UpdateChildrenAsync(childUpdates2);
+                            FirebaseDatabase.DefaultInstance.RootReference.Child("smallboardrooms").Child(Roomkey).UpdateChildrenAsync(childUpdates2);
 
 
 
@@ -852,10 +852,10 @@ public class TwoPlayers : MonoBehaviour
                    catch { }
                    Dictionary<string, object> childUpdates = new Dictionary<string, object>();
                    childUpdates.Clear();
-                   childUpdates["uid"] = UIdb.FBUSERID.ToString();
-                   childUpdates["DisplayName"] = Pname.ToString();
+                   childUpdates["uid"] = UIdb.FBUSERID;
+                   childUpdates["DisplayName"] = Pname;
 
-                   childUpdates["CountryCode"] = PCountrycode.ToString();
+                   childUpdates["CountryCode"] = PCountrycode;
 
 
                    childUpdates["firstmoveeligible"] = "no";
@@ -893,10 +893,10 @@ public class TwoPlayers : MonoBehaviour
                    catch { }
                    Dictionary<string, object> childUpdates = new Dictionary<string, object>();
                    childUpdates.Clear();
-                   childUpdates["uid"] = UIdb.FBUSERID.ToString();
-                   childUpdates["DisplayName"] = Pname.ToString();
+                   childUpdates["uid"] = UIdb.FBUSERID;
+                   childUpdates["DisplayName"] = Pname;
 
-                   childUpdates["CountryCode"] = PCountrycode.ToString();
+                   childUpdates["CountryCode"] = PCountrycode;
 
 
                    childUpdates["firstmoveeligible"] = "no";

@@ -73,7 +73,7 @@ public class UserProfile : MonoBehaviour {
 
         // TotalChips is stored as a string. Above 99999 it is shown in thousands with integer
         // division, e.g. 123456 shows "123 K", while 99999 shows as is.
-        long amount = long.Parse(PlayerPrefs.GetString("TotalChips", "0").ToString());
+        long amount = long.Parse(PlayerPrefs.GetString("TotalChips", "0"));
         if (amount > 99999)
         {
             amount = amount / 1000;
