@@ -8,7 +8,7 @@ public class ShakeTheBird : MonoBehaviour
         float shakespeed = 5.0f;
 
         // Cos times 180/π times 0.5 ranges about ±28.6, and the clamp narrows it to ±12.
-        float tilt = Mathf.Cos(Time.time * shakespeed) * 180 / 3.1415927f * 0.5f;
+        float tilt = Mathf.Cos(Time.time * shakespeed) * 180 / Mathf.PI * 0.5f;
         tilt = Mathf.Clamp(tilt, -12, 12);
 
 
