@@ -24,15 +24,15 @@ public class Example : MonoBehaviour {
         });
 
         //fill the dropdown with names and images
-        List<string> list = new List<string> (System.Enum.GetNames(typeof(CountriesFlags.CountriesNames)));
+        List<string> countryNames = new List<string> (System.Enum.GetNames(typeof(CountriesFlags.CountriesNames)));
         // Enum.GetNames returns members in value order, so option i holds the member with value i
         // while the values stay gapless from 0.
-        List<Dropdown.OptionData> list2 = new List<Dropdown.OptionData>();
-        foreach (string name in list)
+        List<Dropdown.OptionData> options = new List<Dropdown.OptionData>();
+        foreach (string name in countryNames)
         {
-            list2.Add(new Dropdown.OptionData(name, CountriesFlags.LoadFlag(name)));
+            options.Add(new Dropdown.OptionData(name, CountriesFlags.LoadFlag(name)));
         }
-        CountryList.AddOptions(list2);
+        CountryList.AddOptions(options);
 
 
 
@@ -53,8 +53,8 @@ public class Example : MonoBehaviour {
     {
             // The sprite name, not the enum text, is what gets shown and saved. The two are the
             // same only while each sprite file is named after its member.
-            Sprite country3DigitCode = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex);
-            Flag.sprite = country3DigitCode;
+            Sprite countryFlag = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex);
+            Flag.sprite = countryFlag;
             countryText.text = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex).name;
             FirebaseEditorExtensions.SetEditorDatabaseUrl(
                       Firebase.FirebaseApp.DefaultInstance, "https://game-project.example/");

@@ -20,8 +20,8 @@ public class MenuCtrl : MonoBehaviour {
         TouchCheck.DeviceGAMEOVER = false;
         TouchCheck.MasterScorep1 = 0;
         TouchCheck.MasterScorep2 = 0;
-        TouchCheck.FinalMsterScorep1 = 0;
-        TouchCheck.FinalMsterScorep2 = 0;
+        TouchCheck.FinalMasterScorep1 = 0;
+        TouchCheck.FinalMasterScorep2 = 0;
 
         TouchCheck.p1Won = false;
         TouchCheck.p2Won = false;

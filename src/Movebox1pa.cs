@@ -9,7 +9,7 @@ public class Movebox1pa : MonoBehaviour
     public static bool automovep1a = false;
     private int thispotvalue;
     Dictionary<string, object> ReleasePawn = new Dictionary<string, object>();
-    Dictionary<string, object> ReguarlMovedPawn = new Dictionary<string, object>();
+    Dictionary<string, object> RegularMovedPawn = new Dictionary<string, object>();
     public void Start()
     {
         automovep1a = false;
@@ -106,10 +106,10 @@ public class Movebox1pa : MonoBehaviour
                     }
                 }
                 catch { }
-                ReguarlMovedPawn.Clear();
-                ReguarlMovedPawn["pa"] = availablemove.ToString();
-                ReguarlMovedPawn["activemove"] = "pa";
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child((PlayerPrefs.GetString("roomkey")).ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                RegularMovedPawn.Clear();
+                RegularMovedPawn["pa"] = availablemove.ToString();
+                RegularMovedPawn["activemove"] = "pa";
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child((PlayerPrefs.GetString("roomkey")).ToString()).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(RegularMovedPawn);
 
                 if (SmallboardManagement.TempActualValue == 8 || SmallboardManagement.ActualValue == 8)
                 {

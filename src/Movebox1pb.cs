@@ -12,7 +12,7 @@ public class Movebox1pb : MonoBehaviour
 {
     public static bool MoveMe;
     Dictionary<string, object> ReleasePawn = new Dictionary<string, object>();
-    Dictionary<string, object> ReguarlMovedPawn = new Dictionary<string, object>();
+    Dictionary<string, object> RegularMovedPawn = new Dictionary<string, object>();
     public static bool automovep1b = false;
 
     int thispotvalue;
@@ -143,12 +143,12 @@ public class Movebox1pb : MonoBehaviour
                 catch
                 {
                 }
-                ReguarlMovedPawn.Clear();
+                RegularMovedPawn.Clear();
 
-                ReguarlMovedPawn["pb"] = cnodeValue.ToString();
-                ReguarlMovedPawn["activemove"] = "pb";
+                RegularMovedPawn["pb"] = cnodeValue.ToString();
+                RegularMovedPawn["activemove"] = "pb";
               
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(RegularMovedPawn);
                 if (SmallboardManagement.TempActualValue == 8 || SmallboardManagement.ActualValue == 8)
                 {
                     thispotvalue = 0;

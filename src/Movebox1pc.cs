@@ -11,7 +11,7 @@ public class Movebox1pc : MonoBehaviour
 {
     public static bool MoveMe;
     Dictionary<string, object> ReleasePawn = new Dictionary<string, object>();
-    Dictionary<string, object> ReguarlMovedPawn = new Dictionary<string, object>();
+    Dictionary<string, object> RegularMovedPawn = new Dictionary<string, object>();
     public static bool automovep1c = false;
 
 
@@ -140,11 +140,11 @@ public class Movebox1pc : MonoBehaviour
                 catch
                 {
                 }
-                ReguarlMovedPawn.Clear();
-                ReguarlMovedPawn["activemove"] = "pc";
+                RegularMovedPawn.Clear();
+                RegularMovedPawn["activemove"] = "pc";
                
-                ReguarlMovedPawn["pc"] = cnodeValue.ToString();
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                RegularMovedPawn["pc"] = cnodeValue.ToString();
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(RegularMovedPawn);
                 if (SmallboardManagement.TempActualValue == 8 || SmallboardManagement.ActualValue == 8)
                 {
                     thispotvalue = 0;

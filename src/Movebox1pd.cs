@@ -12,7 +12,7 @@ public class Movebox1pd : MonoBehaviour
     public static bool MoveMe;
  
     Dictionary<string, object> ReleasePawn = new Dictionary<string, object>();
-    Dictionary<string, object> ReguarlMovedPawn = new Dictionary<string, object>();
+    Dictionary<string, object> RegularMovedPawn = new Dictionary<string, object>();
     public static bool automovep1d = false;
 
     int thispotvalue;
@@ -142,11 +142,11 @@ public class Movebox1pd : MonoBehaviour
                 catch
                 {
                 }
-                ReguarlMovedPawn.Clear();
-                ReguarlMovedPawn["activemove"] = "pd";
+                RegularMovedPawn.Clear();
+                RegularMovedPawn["activemove"] = "pd";
                 
-                ReguarlMovedPawn["pd"] = cnodeValue.ToString();
-                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(ReguarlMovedPawn);
+                RegularMovedPawn["pd"] = cnodeValue.ToString();
+                SmallboardManagement.MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("Players").Child(PlayerPrefs.GetString("playerplace")).UpdateChildrenAsync(RegularMovedPawn);
                 //------- sd pot value -------//
                 if(SmallboardManagement.TempActualValue==8 || SmallboardManagement.ActualValue == 8)
                 {

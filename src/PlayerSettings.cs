@@ -16,7 +16,7 @@ public class PlayerSettings : MonoBehaviour {
     public static int initialMovevalue = 8;
 
     public static bool playerAutodice = true;
-    public static bool DeviceAutoPlauy = true;
+    public static bool DeviceAutoPlay = true;
 
 
     float VolumeSliderGet = 1.0f;

@@ -42,7 +42,7 @@ public class SmallboardManagement : MonoBehaviour
    public static bool stoplisten = false;
    public static bool changeTurn = false;
    Dictionary<string, object> DicChangeDice = new Dictionary<string, object>();
-   Dictionary<string, object> DicePlayerLeft = new Dictionary<string, object>();
+   Dictionary<string, object> DicPlayerLeft = new Dictionary<string, object>();
    Dictionary<string, object> DicFmd = new Dictionary<string, object>();
    Dictionary<string, object> DicBetUpdate = new Dictionary<string, object>();
 
@@ -72,7 +72,7 @@ public class SmallboardManagement : MonoBehaviour
     int opponentAdice;
     int opponentBdice;
     // movement variables
-    public static bool Afirstmvoeeligible = false;
+    public static bool Afirstmoveeligible = false;
     public static bool Bfirstmoveeligible = false;
     public static int nodiceLimit = 6;
     int opponentAdiceCount = 0;
@@ -109,9 +109,9 @@ public class SmallboardManagement : MonoBehaviour
     public static List<string> Box1PlayersonBoard = new List<string>();
     public static List<string> Box3PlayersonBoard = new List<string>();
     public static int MasterScorep1 = 0;
-    public static int FinalMsterScorep1 = 0;
+    public static int FinalMasterScorep1 = 0;
     public static int MasterScorep3 = 0;
-    public static int FinalMsterScorep3 = 0;
+    public static int FinalMasterScorep3 = 0;
     public AudioClip birdrelease;
     public AudioClip GameOver;
     public AudioClip diceTurnSound;
@@ -225,7 +225,7 @@ public class SmallboardManagement : MonoBehaviour
     initialclicks = 0;
     verifyActive = 0;
     ShakeObjects = false;
-    Afirstmvoeeligible = false;
+    Afirstmoveeligible = false;
     Bfirstmoveeligible = false;
     nodiceLimit = 6;
     opponentAdiceCount = 0;
@@ -1438,13 +1438,13 @@ public class SmallboardManagement : MonoBehaviour
                 MyDatabasereference.Child("smallboardrooms").
                 Child(PlayerPrefs.GetString("roomkey")).
                 Child("Players").Child("PlayerA").RemoveValueAsync();
-                DicePlayerLeft.Clear();
-                DicePlayerLeft["gamestatus"] = "left";
-                DicePlayerLeft["membersinroom"] = "1";
+                DicPlayerLeft.Clear();
+                DicPlayerLeft["gamestatus"] = "left";
+                DicPlayerLeft["membersinroom"] = "1";
 
                 MyDatabasereference.Child("smallboardrooms").
                                   Child(PlayerPrefs.GetString("roomkey")).
-                                  UpdateChildrenAsync(DicePlayerLeft);
+                                  UpdateChildrenAsync(DicPlayerLeft);
               
 
             }
@@ -1506,13 +1506,13 @@ public class SmallboardManagement : MonoBehaviour
                     Child(PlayerPrefs.GetString("roomkey")).
                     Child("Players").Child("PlayerB").RemoveValueAsync();
 
-                    DicePlayerLeft.Clear();
-                    DicePlayerLeft["gamestatus"] = "left";
-                    DicePlayerLeft["membersinroom"] = "1";
+                    DicPlayerLeft.Clear();
+                    DicPlayerLeft["gamestatus"] = "left";
+                    DicPlayerLeft["membersinroom"] = "1";
 
                     MyDatabasereference.Child("smallboardrooms").
                                       Child(PlayerPrefs.GetString("roomkey")).
-                                      UpdateChildrenAsync(DicePlayerLeft);
+                                      UpdateChildrenAsync(DicPlayerLeft);
 
 
                 }
@@ -1984,9 +1984,9 @@ public class SmallboardManagement : MonoBehaviour
                                 CurrentChips -= long.Parse(PlayerPrefs.GetString("betchips", "0"));
                                 MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(CurrentChips.ToString());
                                 PlayerPrefs.SetString("TotalChips", CurrentChips.ToString());
-                                long cutrrentPot = long.Parse(PotValue);
-                                cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips", "0"));
-                                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
+                                long currentPot = long.Parse(PotValue);
+                                currentPot += long.Parse(PlayerPrefs.GetString("betchips", "0"));
+                                MyDatabasereference.Child("smallboardrooms").Child(PlayerPrefs.GetString("roomkey")).Child("totalpotvalue").SetValueAsync(currentPot.ToString());
                                 BetCharged = true;
                                 Box1Path.playbonusSound = true;
 
@@ -2147,9 +2147,9 @@ public class SmallboardManagement : MonoBehaviour
                                 CurrentChips -= long.Parse(PlayerPrefs.GetString("betchips", "0"));
                                 MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(CurrentChips.ToString());
                                 PlayerPrefs.SetString("TotalChips", CurrentChips.ToString());
-                                long cutrrentPot = long.Parse(PotValue);
-                                cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips"));
-                                MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
+                                long currentPot = long.Parse(PotValue);
+                                currentPot += long.Parse(PlayerPrefs.GetString("betchips"));
+                                MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).Child("totalpotvalue").SetValueAsync(currentPot.ToString());
                                 BetCharged = true;
                                 Box1Path.playbonusSound = true;
 
@@ -2231,9 +2231,9 @@ public class SmallboardManagement : MonoBehaviour
                                     CurrentChips -= long.Parse(PlayerPrefs.GetString("betchips", "0"));
                                     MyDatabasereference.Child("acusers").Child(UIdb.FBUSERID).Child("chips").SetValueAsync(CurrentChips.ToString());
                                     PlayerPrefs.SetString("TotalChips", CurrentChips.ToString());
-                                    long cutrrentPot = long.Parse(PotValue);
-                                    cutrrentPot += long.Parse(PlayerPrefs.GetString("betchips", "0"));
-                                    MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).Child("totalpotvalue").SetValueAsync(cutrrentPot.ToString());
+                                    long currentPot = long.Parse(PotValue);
+                                    currentPot += long.Parse(PlayerPrefs.GetString("betchips", "0"));
+                                    MyDatabasereference.Child("smallboardrooms").Child(ROOMKEY).Child("totalpotvalue").SetValueAsync(currentPot.ToString());
                                     BetCharged = true;
                                 }
                             }
@@ -2409,7 +2409,7 @@ public class SmallboardManagement : MonoBehaviour
     void VerifyandShakePawns()
     {
         int pawns = 0;
-        string selecetedpawn = string.Empty;
+        string selectedpawn = string.Empty;
         if (TempActualValue > 0)
         {
             try
@@ -2424,7 +2424,7 @@ public class SmallboardManagement : MonoBehaviour
                             {
                                 p1a.GetComponent<AnimationScript>().isAnimated = true;
                                 pawns = pawns + 1;
-                                selecetedpawn = "pa";
+                                selectedpawn = "pa";
                             }
                                  
                         }
@@ -2440,7 +2440,7 @@ public class SmallboardManagement : MonoBehaviour
                                 {
                                     p1b.GetComponent<AnimationScript>().isAnimated = true;
                                     pawns = pawns + 1;
-                                    selecetedpawn = "pb";
+                                    selectedpawn = "pb";
                                 }
                                       
                             }
@@ -2456,7 +2456,7 @@ public class SmallboardManagement : MonoBehaviour
                                     {
                                         p1c.GetComponent<AnimationScript>().isAnimated = true;
                                         pawns = pawns + 1;
-                                        selecetedpawn = "pc";
+                                        selectedpawn = "pc";
                                     }
                                        
                                 }
@@ -2472,7 +2472,7 @@ public class SmallboardManagement : MonoBehaviour
                                         {
                                             p1d.GetComponent<AnimationScript>().isAnimated = true;
                                             pawns = pawns + 1;
-                                            selecetedpawn = "pd";
+                                            selectedpawn = "pd";
                                         }
                                            
                                     }
@@ -2495,7 +2495,7 @@ public class SmallboardManagement : MonoBehaviour
                                 {
                                     p1a.GetComponent<AnimationScript>().isAnimated = true;
                                     pawns = pawns + 1;
-                                    selecetedpawn = "pa";
+                                    selectedpawn = "pa";
                                 }
                             }
                             else
@@ -2507,7 +2507,7 @@ public class SmallboardManagement : MonoBehaviour
                                     {
                                         p1b.GetComponent<AnimationScript>().isAnimated = true;
                                         pawns = pawns + 1;
-                                        selecetedpawn = "pb";
+                                        selectedpawn = "pb";
                                     }
 
                                 }
@@ -2519,7 +2519,7 @@ public class SmallboardManagement : MonoBehaviour
                                         {
                                             p1c.GetComponent<AnimationScript>().isAnimated = true;
                                             pawns = pawns + 1;
-                                            selecetedpawn = "pc";
+                                            selectedpawn = "pc";
                                         }
 
                                     }
@@ -2531,7 +2531,7 @@ public class SmallboardManagement : MonoBehaviour
                                             {
                                                 p1d.GetComponent<AnimationScript>().isAnimated = true;
                                                 pawns = pawns + 1;
-                                                selecetedpawn = "pd";
+                                                selectedpawn = "pd";
                                             }
 
                                         }
@@ -2546,32 +2546,32 @@ public class SmallboardManagement : MonoBehaviour
                 if (pawns == 1)
                 {
                     // select the matchin pawns and deselect the shake
-                    if (selecetedpawn.Equals("pa"))
+                    if (selectedpawn.Equals("pa"))
                     {
                         Movebox1pa.automovep1a = true;
-                        selecetedpawn = string.Empty;
+                        selectedpawn = string.Empty;
 
                     }
                     else
                     {
-                        if (selecetedpawn.Equals("pb"))
+                        if (selectedpawn.Equals("pb"))
                         {
                             Movebox1pb.automovep1b = true;
-                            selecetedpawn = string.Empty;
+                            selectedpawn = string.Empty;
                         }
                         else
                         {
-                            if (selecetedpawn.Equals("pc"))
+                            if (selectedpawn.Equals("pc"))
                             {
                                 Movebox1pc.automovep1c = true;
-                                selecetedpawn = string.Empty;
+                                selectedpawn = string.Empty;
                             }
                             else
                             {
-                                if (selecetedpawn.Equals("pd"))
+                                if (selectedpawn.Equals("pd"))
                                 {
                                     Movebox1pd.automovep1d = true;
-                                    selecetedpawn = string.Empty;
+                                    selectedpawn = string.Empty;
 
                                 }
                             }

@@ -84,7 +84,7 @@ public class TouchCheck : MonoBehaviour {
 	public AudioClip p2Birdcaptured;
 	public AudioClip GameOver;
 
-    public static int MasterScorep1, FinalMsterScorep1, MasterScorep2, FinalMsterScorep2;
+    public static int MasterScorep1, FinalMasterScorep1, MasterScorep2, FinalMasterScorep2;
 
     public Renderer greencross;
     public Renderer redcross;
@@ -129,8 +129,8 @@ public class TouchCheck : MonoBehaviour {
 
 		MasterScorep1=0;
 		MasterScorep2 = 0;
-		FinalMsterScorep1 = 0;
-		FinalMsterScorep2 = 0;
+		FinalMasterScorep1 = 0;
+		FinalMasterScorep2 = 0;
 
         GameObject.Find("p1avictory").GetComponent<Image>().enabled = false;
         GameObject.Find("p1bvictory").GetComponent<Image>().enabled = false;
@@ -1398,7 +1398,7 @@ public class TouchCheck : MonoBehaviour {
 	}
 
 
-	IEnumerator TranslateThisBird(GameObject movethis, int fromval, int toval, string trgtprefix, bool groupInnerGridElegible) {
+	IEnumerator TranslateThisBird(GameObject movethis, int fromval, int toval, string trgtprefix, bool groupInnerGridEligible) {
 		if (fromval == -8) {
 			targetHolder= GameObject.Find(trgtprefix+ 0).transform.position;
 			while(targetHolder != movethis.transform.position){
@@ -1421,7 +1421,7 @@ public class TouchCheck : MonoBehaviour {
 		}
 	}
 
-	IEnumerator TranslateThisBird2(GameObject movethis, int fromval, int toval, string trgtprefix, bool groupInnerGridElegible) {
+	IEnumerator TranslateThisBird2(GameObject movethis, int fromval, int toval, string trgtprefix, bool groupInnerGridEligible) {
 		if (fromval == -8) {
 			targetHolder = GameObject.Find (trgtprefix + 0).transform.position;
 			while (targetHolder != movethis.transform.position) {
@@ -2449,19 +2449,19 @@ public class TouchCheck : MonoBehaviour {
 
         try
         {
-            FinalMsterScorep1 = MasterScorep1 + Movep1a.CurrentCheckBox + Movep1b.CurrentCheckBox + Movep1c.CurrentCheckBox + Movep1d.CurrentCheckBox;
+            FinalMasterScorep1 = MasterScorep1 + Movep1a.CurrentCheckBox + Movep1b.CurrentCheckBox + Movep1c.CurrentCheckBox + Movep1d.CurrentCheckBox;
             if (p1InnerGridEligible)
             {
-                p1Grandtotal.text = Convert.ToString(FinalMsterScorep1);
+                p1Grandtotal.text = Convert.ToString(FinalMasterScorep1);
             }
         }
         catch { }
         try
         {
-             FinalMsterScorep2 = MasterScorep2 + Movep2a.CurrentCheckBox + Movep2b.CurrentCheckBox + Movep2c.CurrentCheckBox + Movep2d.CurrentCheckBox;
+             FinalMasterScorep2 = MasterScorep2 + Movep2a.CurrentCheckBox + Movep2b.CurrentCheckBox + Movep2c.CurrentCheckBox + Movep2d.CurrentCheckBox;
             if (p2InnerGridEligible)
             {
-                p2Grandtotal.text = Convert.ToString(FinalMsterScorep2);
+                p2Grandtotal.text = Convert.ToString(FinalMasterScorep2);
             }
         }
         catch { }

@@ -84,7 +84,7 @@ public class TwoPlayers : MonoBehaviour
 
     DatabaseReference MyDatabasereference;
 
-    Dictionary<string, object> DiceClosedRoom = new Dictionary<string, object>();
+    Dictionary<string, object> DicClosedRoom = new Dictionary<string, object>();
     public AudioClip settingSound;
     public bool allowcreateroom = true;
 
@@ -756,7 +756,7 @@ public class TwoPlayers : MonoBehaviour
 
                 Pname = PlayerPrefs.GetString("DisplayName");
                 PCountrycode = PlayerPrefs.GetString("CountryCode");
-                DataSnapshot Rsnapshot = null;
+                DataSnapshot matchmakerSnapshot = null;
                 string Roomkey = string.Empty;
                 FirebaseDatabase.DefaultInstance.RootReference.Child("matchmaker").GetValueAsync().ContinueWithOnMainThread(task =>
                 {
@@ -766,8 +766,8 @@ public class TwoPlayers : MonoBehaviour
                     else if (task.IsCompleted)
                     {
 
-                        Rsnapshot = task.Result;
-                        if (!(Rsnapshot != null && Rsnapshot.Child("twoplayers").Child(roomname).HasChildren))
+                        matchmakerSnapshot = task.Result;
+                        if (!(matchmakerSnapshot != null && matchmakerSnapshot.Child("twoplayers").Child(roomname).HasChildren))
                         {
                             allowcreateroom = false;
                             Roomkey = MyDatabasereference.Child("smallboardrooms").Push().Key;
@@ -828,22 +828,22 @@ public class TwoPlayers : MonoBehaviour
                         }
                         else
                         {
-                            DataSnapshot groomSnapshot = null;
+                            DataSnapshot roomSnapshot = null;
                             FirebaseDatabase.DefaultInstance
-       .GetReference("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).GetValueAsync().ContinueWithOnMainThread(gtask =>
+       .GetReference("smallboardrooms").Child(matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).GetValueAsync().ContinueWithOnMainThread(roomTask =>
        {
-           if (gtask.IsFaulted)
+           if (roomTask.IsFaulted)
            {
            }
-           else if (gtask.IsCompleted)
+           else if (roomTask.IsCompleted)
            {
 
-               groomSnapshot = gtask.Result;
-               if (!groomSnapshot.Child("Players").Child("PlayerA").HasChildren && groomSnapshot.Child("gamestatus").Value.Equals("Open"))
+               roomSnapshot = roomTask.Result;
+               if (!roomSnapshot.Child("Players").Child("PlayerA").HasChildren && roomSnapshot.Child("gamestatus").Value.Equals("Open"))
                {
                    try
                    {
-                       PlayerPrefs.SetString("roomkey", Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString());
+                       PlayerPrefs.SetString("roomkey", matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString());
                        PlayerPrefs.SetString("playerplace", "PlayerA");
                        PlayerPrefs.SetString("roomname", roomname);
 
@@ -867,25 +867,25 @@ public class TwoPlayers : MonoBehaviour
                    childUpdates["activemove"] = string.Empty;
                    childUpdates["dicevalue"] = "0";
 
-                   MyDatabasereference.Child("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).Child("Players").Child("PlayerA").UpdateChildrenAsync(childUpdates);
+                   MyDatabasereference.Child("smallboardrooms").Child(matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).Child("Players").Child("PlayerA").UpdateChildrenAsync(childUpdates);
                    MyDatabasereference.Child("matchmaker").Child("twoplayers").Child(roomname).Child("PlayerA").SetValueAsync("yes");
-                   DiceClosedRoom.Clear();
-                   DiceClosedRoom["membersinroom"] = "2";
-                   DiceClosedRoom["roomstatus"] = "closed";
-                   DiceClosedRoom["Players/PlayerA/dicevalue"] = "0";
+                   DicClosedRoom.Clear();
+                   DicClosedRoom["membersinroom"] = "2";
+                   DicClosedRoom["roomstatus"] = "closed";
+                   DicClosedRoom["Players/PlayerA/dicevalue"] = "0";
 
 
-                   MyDatabasereference.Child("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).UpdateChildrenAsync(DiceClosedRoom);
+                   MyDatabasereference.Child("smallboardrooms").Child(matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).UpdateChildrenAsync(DicClosedRoom);
 
                    StopListener();
 
                    UnityEngine.SceneManagement.SceneManager.LoadScene("SmallBoardGame");
                }
-               else if (!groomSnapshot.Child("Players").Child("PlayerB").HasChildren && groomSnapshot.Child("gamestatus").Value.Equals("Open"))
+               else if (!roomSnapshot.Child("Players").Child("PlayerB").HasChildren && roomSnapshot.Child("gamestatus").Value.Equals("Open"))
                {
                    try
                    {
-                       PlayerPrefs.SetString("roomkey", Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString());
+                       PlayerPrefs.SetString("roomkey", matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString());
                        PlayerPrefs.SetString("playerplace", "PlayerB");
                        PlayerPrefs.SetString("roomname", roomname);
                        PlayerPrefs.Save();
@@ -908,15 +908,15 @@ public class TwoPlayers : MonoBehaviour
                    childUpdates["activemove"] = string.Empty;
                    childUpdates["dicevalue"] = "0";
 
-                   MyDatabasereference.Child("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).Child("Players").Child("PlayerB").UpdateChildrenAsync(childUpdates);
+                   MyDatabasereference.Child("smallboardrooms").Child(matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).Child("Players").Child("PlayerB").UpdateChildrenAsync(childUpdates);
                    MyDatabasereference.Child("matchmaker").Child("twoplayers").Child(roomname).Child("PlayerB").SetValueAsync("yes");
-                   DiceClosedRoom.Clear();
-                   DiceClosedRoom["membersinroom"] = "2";
-                   DiceClosedRoom["roomstatus"] = "closed";
-                   DiceClosedRoom["Players/PlayerA/dicevalue"] = "0";
-                   DiceClosedRoom["gamestatus"] = "started";
+                   DicClosedRoom.Clear();
+                   DicClosedRoom["membersinroom"] = "2";
+                   DicClosedRoom["roomstatus"] = "closed";
+                   DicClosedRoom["Players/PlayerA/dicevalue"] = "0";
+                   DicClosedRoom["gamestatus"] = "started";
 
-                   MyDatabasereference.Child("smallboardrooms").Child(Rsnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).UpdateChildrenAsync(DiceClosedRoom);
+                   MyDatabasereference.Child("smallboardrooms").Child(matchmakerSnapshot.Child("twoplayers").Child(roomname).Child("roomkey").Value.ToString()).UpdateChildrenAsync(DicClosedRoom);
                    MyDatabasereference.Child("matchmaker").Child("twoplayers").Child(roomname).RemoveValueAsync();
                    UnityEngine.SceneManagement.SceneManager.LoadScene("SmallBoardGame");
                }
