@@ -733,17 +733,17 @@ public class TwoPlayers : MonoBehaviour
         playsound();
         string roomname;
 
-        long temp = 0;
+        long betinthousands = 0;
 
-        string tempstring = string.Empty;
-        tempstring = (betamount).ToString();
-        tempstring = tempstring.Replace("CHIPS", string.Empty);
-        tempstring = tempstring.Replace("k", string.Empty);
-        tempstring = tempstring.Replace("K", string.Empty);
-        Debug.Log(tempstring);
+        string betdigits = string.Empty;
+        betdigits = betamount;
+        betdigits = betdigits.Replace("CHIPS", string.Empty);
+        betdigits = betdigits.Replace("k", string.Empty);
+        betdigits = betdigits.Replace("K", string.Empty);
+        Debug.Log(betdigits);
 
-        temp = System.Convert.ToInt64(tempstring);
-        long finalbetchips = temp * 1000;
+        betinthousands = System.Convert.ToInt64(betdigits);
+        long finalbetchips = betinthousands * 1000;
         PlayerPrefs.SetString("betchips", finalbetchips.ToString());
         PlayerPrefs.Save();
 
@@ -751,7 +751,7 @@ public class TwoPlayers : MonoBehaviour
         if (System.Convert.ToInt64(PlayerPrefs.GetString("TotalChips")) >= finalbetchips)
         {
             {
-                roomname = (betamount).ToString();
+                roomname = betamount;
                 
 
                 Pname = PlayerPrefs.GetString("DisplayName");
