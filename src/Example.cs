@@ -39,8 +39,7 @@ public class Example : MonoBehaviour {
         // Only on first run: the SelectCountry sprite name is stored as a placeholder CountryCode.
         if (!PlayerPrefs.HasKey("CountryCode"))
         {
-            Sprite selectCountry = CountriesFlags.LoadFlag(CountriesFlags.CountriesNames.SelectCountry);
-            Flag.sprite = selectCountry;
+            Flag.sprite = CountriesFlags.LoadFlag(CountriesFlags.CountriesNames.SelectCountry);
             countryText.text = CountriesFlags.LoadFlag(CountriesFlags.CountriesNames.SelectCountry).name; 
             PlayerPrefs.SetString("CountryCode", countryText.text);
             PlayerPrefs.Save();
@@ -53,8 +52,7 @@ public class Example : MonoBehaviour {
     {
             // The sprite name, not the enum text, is what gets shown and saved. The two are the
             // same only while each sprite file is named after its member.
-            Sprite countryFlag = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex);
-            Flag.sprite = countryFlag;
+            Flag.sprite = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex);
             countryText.text = CountriesFlags.LoadFlag((CountriesFlags.CountriesNames)flagIndex).name;
             FirebaseEditorExtensions.SetEditorDatabaseUrl(
                       Firebase.FirebaseApp.DefaultInstance, "https://game-project.example/");

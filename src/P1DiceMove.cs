@@ -106,7 +106,6 @@ public class P1DiceMove : MonoBehaviour
     void VerifyDiceValue()
     {
         int p1boardCount = TouchCheck.p1PlayListOnboard.Count;
-        int Capturecount = TouchCheck.p2Captured.Count;
         if (p1boardCount < 1 && TouchCheck.P1CurrentDiceValue < 8)
         {
             TouchCheck.P1CurrentDiceValue = 0;

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ShowMap : MonoBehaviour
 {
-    public ShowMap()
-    {
-    }
-
     public void Update()
     {
       

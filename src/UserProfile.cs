@@ -61,8 +61,7 @@ public class UserProfile : MonoBehaviour {
                 displayName.text = snapshot.Child("DisplayName").Value.ToString();
                 // CountryCode is used directly as the flag sprite's name in Resources.
                 countryNameInDatabase.text = snapshot.Child("CountryCode").Value.ToString();
-                Sprite img = CountriesFlags.LoadFlag(countryNameInDatabase.text);
-                countryFlagInDatabase.sprite = img;
+                countryFlagInDatabase.sprite = CountriesFlags.LoadFlag(countryNameInDatabase.text);
                 
                 PlayerPrefs.SetString("CountryCode", snapshot.Child("CountryCode").Value.ToString());
 
