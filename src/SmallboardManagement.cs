@@ -126,7 +126,7 @@ public class SmallboardManagement : MonoBehaviour
     Material BlueMaterial;
     Material PurpleMaterial;
     Material GreenMaterial;
-    Material Targetmeterial;
+    Material Targetmaterial;
     // Bottomplayer pawns
     // variables
     // player moves and crown managment
@@ -300,52 +300,52 @@ public class SmallboardManagement : MonoBehaviour
         string myPawncolor = PlayerPrefs.GetString("pawnColor");
         if (myPawncolor.Equals("red"))
         {
-            Targetmeterial = RedMaterial;
+            Targetmaterial = RedMaterial;
             PawnsColor.Remove("red");
         }else if (myPawncolor.Equals("blue"))
         {
-            Targetmeterial = BlueMaterial;
+            Targetmaterial = BlueMaterial;
             PawnsColor.Remove("blue");
         }
         else if (myPawncolor.Equals("purple"))
         {
-            Targetmeterial = PurpleMaterial;
+            Targetmaterial = PurpleMaterial;
             PawnsColor.Remove("purple");
         }
         else if (myPawncolor.Equals("green"))
         {
-            Targetmeterial = GreenMaterial;
+            Targetmaterial = GreenMaterial;
             PawnsColor.Remove("green");
         }
-        p1a.GetComponent<Renderer>().material = Targetmeterial;
-        p1b.GetComponent<Renderer>().material = Targetmeterial;
-        p1c.GetComponent<Renderer>().material = Targetmeterial;
-        p1d.GetComponent<Renderer>().material = Targetmeterial;
+        p1a.GetComponent<Renderer>().material = Targetmaterial;
+        p1b.GetComponent<Renderer>().material = Targetmaterial;
+        p1c.GetComponent<Renderer>().material = Targetmaterial;
+        p1d.GetComponent<Renderer>().material = Targetmaterial;
           myPawncolor =  PawnsColor[0];
         if (myPawncolor.Equals("red"))
         {
-            Targetmeterial = RedMaterial;
+            Targetmaterial = RedMaterial;
             PawnsColor.Remove("red");
         }
         else if (myPawncolor.Equals("blue"))
         {
-            Targetmeterial = BlueMaterial;
+            Targetmaterial = BlueMaterial;
             PawnsColor.Remove("blue");
         }
         else if (myPawncolor.Equals("purple"))
         {
-            Targetmeterial = PurpleMaterial;
+            Targetmaterial = PurpleMaterial;
             PawnsColor.Remove("purple");
         }
         else if (myPawncolor.Equals("green"))
         {
-            Targetmeterial = GreenMaterial;
+            Targetmaterial = GreenMaterial;
             PawnsColor.Remove("green");
         }
-        p3a.GetComponent<Renderer>().material = Targetmeterial;
-        p3b.GetComponent<Renderer>().material = Targetmeterial;
-        p3c.GetComponent<Renderer>().material = Targetmeterial;
-        p3d.GetComponent<Renderer>().material = Targetmeterial;
+        p3a.GetComponent<Renderer>().material = Targetmaterial;
+        p3b.GetComponent<Renderer>().material = Targetmaterial;
+        p3c.GetComponent<Renderer>().material = Targetmaterial;
+        p3d.GetComponent<Renderer>().material = Targetmaterial;
     }
 
     // Setup the Firebase
