@@ -60,7 +60,7 @@ public class Movebox1pa : MonoBehaviour
                 }
                 else
                 {
-                    SmallboardManagement.errormessage = "Need " + (24 - SmallboardManagement.b1a).ToString() + " to move this pawn";
+                    SmallboardManagement.errormessage = "Need " + (Box1Path.FinalTargetValue - SmallboardManagement.b1a).ToString() + " to move this pawn";
                 }
             }
         }

@@ -84,7 +84,7 @@ public class Movebox1pb : MonoBehaviour
                 }
                 else
                 {
-                    SmallboardManagement.errormessage = "Need " + (24 - SmallboardManagement.b1b).ToString() + " to move this pawn";
+                    SmallboardManagement.errormessage = "Need " + (Box1Path.FinalTargetValue - SmallboardManagement.b1b).ToString() + " to move this pawn";
                 }
 
             }

@@ -82,7 +82,7 @@ public class Movebox1pc : MonoBehaviour
                 }
                 else
                 {
-                    SmallboardManagement.errormessage = "Need " + (24 - SmallboardManagement.b1c).ToString() + " to move this pawn";
+                    SmallboardManagement.errormessage = "Need " + (Box1Path.FinalTargetValue - SmallboardManagement.b1c).ToString() + " to move this pawn";
                 }
 
             }

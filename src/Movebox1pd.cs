@@ -83,7 +83,7 @@ public class Movebox1pd : MonoBehaviour
                 }
                 else
                 {
-                    SmallboardManagement.errormessage = "Need " + (24 - SmallboardManagement.b1d).ToString() + " to move this pawn";
+                    SmallboardManagement.errormessage = "Need " + (Box1Path.FinalTargetValue - SmallboardManagement.b1d).ToString() + " to move this pawn";
                 }
 
             }

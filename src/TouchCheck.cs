@@ -1492,7 +1492,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) > 48)
+                if ((Movep2a.CurrentCheckBox + P2CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P2CurrentDiceValue == 8 && p1Captured.Count>0)
                     {
@@ -1594,7 +1594,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) > 48)
+                if ((Movep2b.CurrentCheckBox + P2CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
@@ -1698,7 +1698,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) > 48)
+                if ((Movep2c.CurrentCheckBox + P2CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
@@ -1800,7 +1800,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) > 48)
+                if ((Movep2d.CurrentCheckBox + P2CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P2CurrentDiceValue == 8 && p1Captured.Count > 0)
                     {
@@ -1989,7 +1989,7 @@ public class TouchCheck : MonoBehaviour {
                 }
             }
             else {
-				if((Movep1a.CurrentCheckBox+P1CurrentDiceValue)>48) {
+				if((Movep1a.CurrentCheckBox+P1CurrentDiceValue)>finalTargetLargeboard) {
                     if (P1CurrentDiceValue == 8 && p2Captured.Count>0)
                     {
                         shakePlayers("PlayerBirds", "captured");
@@ -2080,7 +2080,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) > 48)
+                if ((Movep1b.CurrentCheckBox + P1CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
@@ -2174,7 +2174,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) > 48)
+                if ((Movep1c.CurrentCheckBox + P1CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
@@ -2265,7 +2265,7 @@ public class TouchCheck : MonoBehaviour {
             }
             else
             {
-                if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) > 48)
+                if ((Movep1d.CurrentCheckBox + P1CurrentDiceValue) > finalTargetLargeboard)
                 {
                     if (P1CurrentDiceValue == 8 && p2Captured.Count > 0)
                     {
@@ -2357,7 +2357,7 @@ public class TouchCheck : MonoBehaviour {
         catch { }
         try
         {
-            if (Movep1c.CurrentCheckBox > 0 && Movep1c.CurrentCheckBox <= 48)
+            if (Movep1c.CurrentCheckBox > 0 && Movep1c.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p1cscore.text = (Movep1c.CurrentCheckBox).ToString();
             }
@@ -2372,7 +2372,7 @@ public class TouchCheck : MonoBehaviour {
         catch { }
         try
         {
-            if (Movep1d.CurrentCheckBox > 0 && Movep1d.CurrentCheckBox <= 48)
+            if (Movep1d.CurrentCheckBox > 0 && Movep1d.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p1dscore.text = (Movep1d.CurrentCheckBox).ToString();
             }
@@ -2388,7 +2388,7 @@ public class TouchCheck : MonoBehaviour {
 
         try
         {
-            if (Movep2a.CurrentCheckBox > 0 && Movep2a.CurrentCheckBox <= 48)
+            if (Movep2a.CurrentCheckBox > 0 && Movep2a.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p2ascore.text = (Movep2a.CurrentCheckBox).ToString();
             }
@@ -2403,7 +2403,7 @@ public class TouchCheck : MonoBehaviour {
         catch { }
         try
         {
-            if (Movep2b.CurrentCheckBox > 0 && Movep2b.CurrentCheckBox <= 48)
+            if (Movep2b.CurrentCheckBox > 0 && Movep2b.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p2bscore.text = (Movep2b.CurrentCheckBox).ToString();
             }
@@ -2418,7 +2418,7 @@ public class TouchCheck : MonoBehaviour {
         catch { }
         try
         {
-            if (Movep2c.CurrentCheckBox > 0 && Movep2c.CurrentCheckBox <= 48)
+            if (Movep2c.CurrentCheckBox > 0 && Movep2c.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p2cscore.text = (Movep2c.CurrentCheckBox).ToString();
             }
@@ -2433,7 +2433,7 @@ public class TouchCheck : MonoBehaviour {
         catch { }
         try
         {
-            if (Movep2d.CurrentCheckBox > 0 && Movep2d.CurrentCheckBox <= 48)
+            if (Movep2d.CurrentCheckBox > 0 && Movep2d.CurrentCheckBox <= finalTargetLargeboard)
             {
                 p2dscore.text = (Movep2d.CurrentCheckBox).ToString();
             }
